@@ -1,0 +1,10 @@
+namespace Rensato.Jaltetia.Common.Rabbitry.Topology
+{
+    public enum ExchangeType
+    {
+        Direct,
+        Topic,
+        FanOut,
+        Headers
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensato.Wave.Api.Model.Wave
+{
+    public class EventRuleResponse
+    {
+        public string id { get; set; }
+    }
+}

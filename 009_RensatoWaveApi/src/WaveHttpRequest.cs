@@ -1,0 +1,16 @@
+using Rensato.Jaltetia.Api;
+using Rensato.Jaltetia.Api.Model.EventRule;
+using System.Collections.Concurrent;
+using Rensato.Jaltetia.Common.Logger;
+using Newtonsoft.Json;
+using Rensato.Jaltetia.Common.Logger.LogModel;
+using System.Management.Instrumentation;
+
+namespace Rensato.Wave.Api
+{
+    public class WaveHttpRequest
+    {
+        public string param { get; set; }
+        public string JsonString { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+
+using Alredor.Caldemex.Common.Util.Localization;
+
+namespace Rensato.Jaltetia.App.Common.BaseForms
+{
+    /// <summary>
+    /// How a form is shown: as a movable child, a fixed child, or a popup dialog.
+    /// </summary>
+    public enum FormDisplayType
+    {
+        /// <summary>
+        /// Free child forms
+        /// </summary>
+        FreeChild,
+
+        /// <summary>
+        /// fixed child forms
+        /// </summary>
+        FixedChild,
+
+        /// <summary>
+        /// Popup forms
+        /// </summary>
+        Dialog
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Forms;
+
+using Rensato.Jaltetia.App.Common;
+using Rensato.Jaltetia.App.Common.Data;
+using Rensato.Jaltetia.App.Common.Action;
+using Rensato.Jaltetia.App.Common.BaseForms;
+using Alredor.Caldemex.Common.Controls.Accessories;
+
+using Rensato.Jaltetia.App.Common.AutoScan;
+
+
+namespace Rensato.Jaltetia
+{
+    /// <summary>
+    /// Single-letter codes for device kinds; each must stay distinct because one character
+    /// identifies the kind.
+    /// </summary>
+    public struct DeviceTypeCodes
+    {
+        public const char Site = 'S';
+        public const char Controller = 'L';
+        public const char Board = 'C';
+        public const char Biometric = 'B';
+        public const char Door = 'D';
+        public const char Reader = 'R';
+        public const char Input = 'I';
+        public const char Output = 'O';
+        public const char Camera = 'M';
+        public const char GraphicMap = 'G';
+    }
+}
