@@ -786,9 +786,9 @@ namespace Rensato.Jaltetia.Common.Util.Data
             else
             {
                 // When no parent with this tag exists, one is created and appended under the
-                // document's first child node.
+                // document's root element.
                 parentNode = doc.CreateElement(parentElementName);
-                doc.ChildNodes[0].AppendChild(parentNode);
+                doc.DocumentElement.AppendChild(parentNode);
             }
 
             foreach (StarXmlElement element in elementList)

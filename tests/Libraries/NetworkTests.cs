@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Rensato.Jaltetia.Common.Lib.Network.Ftp;
+using Rensato.Jaltetia.Common.Lib.Network.Tcp;
+using Xunit;
+
+namespace Rensato.Tests.Libraries
+{
+    public class NetworkTests
+    {
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void BytesSentOverATcpConnectionArriveThroughOnReceived()
+        {
+            int port = FreePort();
+            var received = new BlockingCollection<byte[]>();
+            TCPConnection serverSide = null;
+            using (var listener = new TCPListener())
+            using (var client = new TCPConnection())
+            {
+                listener.OnClientConnected += (s, e) =>
+                {
+                    serverSide = new TCPConnection();
+                    serverSide.OnReceived += (c, data) => received.Add(data);
+                    serverSide.SetSocket(e.ClientSocket);
+                    serverSide.StartReceiving();
+                };
+                listener.StartListening("127.0.0.1", port);
+
+                client.Connect("127.0.0.1", port);
+                client.StartReceiving();
+                client.Send(Encoding.ASCII.GetBytes("hello"));
+                client.Send(Encoding.ASCII.GetBytes(" door"));
+
+                var text = new StringBuilder();
+                var deadline = DateTime.Now.AddSeconds(10);
+                while (text.Length < 10 && received.TryTake(out var chunk, deadline - DateTime.Now > TimeSpan.Zero ? deadline - DateTime.Now : TimeSpan.Zero))
+                    text.Append(Encoding.ASCII.GetString(chunk));
+
+                Assert.Equal("hello door", text.ToString());
+                serverSide?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void FtpUploadThenDownloadGivesTheSameBytes()
+        {
+            // The README's test command serves FTP on loopback (FTP_PORT, user "test", password "test").
+            string port = Environment.GetEnvironmentVariable("FTP_PORT") ?? "2121";
+            string url = $"ftp://127.0.0.1:{port}/upload-{Guid.NewGuid():N}.txt";
+            byte[] content = Encoding.UTF8.GetBytes("door 1 opened\r\nreader 2 ok\r\n");
+
+            FtpClientUtility.UploadFileContent(url, content, "test", "test");
+            byte[] back = FtpClientUtility.DownloadFileContent(url, "test", "test");
+
+            Assert.Equal(content, back);
+        }
+    }
+}
