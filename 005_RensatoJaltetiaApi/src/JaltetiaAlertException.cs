@@ -1,6 +1,7 @@
 namespace Rensato.Jaltetia.Api
 {
     using System;
+    using Rensato.Jaltetia.Api.Model;
 
     /// <summary>
     /// Exception that carries a JaltetiaExceptionType with its message, so callers can react to the

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Rensato.Jaltetia.Common.Lib.Utilities.Serializers;
-using Rensato.Jaltetia.Common.PelviDex.Shared;
 using Rensato.Jaltetia.Api.Model;
-using Rensato.Jaltetia.Common.PelviDex.Model.Device;
-using Rensato.Jaltetia.Api.Model.DeviceType;
+using static Rensato.Jaltetia.Api.Model.DeviceType;
 
 namespace Rensato.Jaltetia.Api
 {

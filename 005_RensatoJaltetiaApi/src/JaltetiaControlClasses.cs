@@ -1,5 +1,4 @@
 using Rensato.Jaltetia.Api.Model;
-using Rensato.Jaltetia.Common.PelviDex.Model;
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -36,7 +36,7 @@ namespace Rensato.Jaltetia.Api
 
             // declare exchange
 
-            _exchange = _mqConnection.ExchangeFactory.CreateExchange("command_control_exchange");
+            _exchange = _mqConnection.ExchangeFactory.CreateExchange("command_control_exchange", ExchangeType.Topic, true, false);
 
 
             //create queue 

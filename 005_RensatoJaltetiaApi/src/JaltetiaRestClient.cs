@@ -1,14 +1,13 @@
 using Rensato.Jaltetia.Api.Model;
 using Rensato.Jaltetia.Api.Model.EventRule;
 using Rensato.Jaltetia.Api.Utility;
-using Rensato.Jaltetia.Common.Utilities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using RestSharp.Extensions;
 using System;
 using System.Collections.Generic;
-using System.IdentityModel.Tokens;
+using System.IdentityModel.Tokens.Jwt;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
@@ -312,7 +311,7 @@ namespace Rensato.Jaltetia.Api
 
                     if (resp.StatusCode == HttpStatusCode.PaymentRequired)
                     {
-                        throw new JaltetiaLicenseException();
+                        throw new JaltetiaLicenseException(((int)resp.StatusCode).ToString(), resp.Content);
                     }
 
                     if (resp.StatusCode == HttpStatusCode.Conflict)
@@ -858,7 +857,7 @@ namespace Rensato.Jaltetia.Api
 
         public List<Door> GetAuthorizedDoors(UserDoorPermissionType permissionType, bool useCache = true)
         {
-            return null;
+            return GetAuthorizedDoors(permissionType);
         }
 
         public void ReloadCachedData()
@@ -1161,7 +1160,7 @@ namespace Rensato.Jaltetia.Api
 
                 if (resp.StatusCode == HttpStatusCode.PaymentRequired)
                 {
-                    throw new JaltetiaLicenseException();
+                    throw new JaltetiaLicenseException(((int)resp.StatusCode).ToString(), resp.Content);
                 }
 
                 if (resp.StatusCode == HttpStatusCode.Conflict)

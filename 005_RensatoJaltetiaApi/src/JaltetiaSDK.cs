@@ -151,7 +151,7 @@ namespace Rensato.Jaltetia.Api
 
             AuthResponse response = restClient.Login(userName, password);
 
-            if (response == AuthResponse.Successful)
+            if (response == AuthResponse.Success)
             {
                 // State is only switched over on success; every other AuthResponse is passed back
                 // without changing the SDK.

@@ -27,7 +27,7 @@ namespace Rensato.Jaltetia.Api
         public JaltetiaStatusProvider(IConnection mqConnection)
         {
             _mqConnection = mqConnection;
-            _exchange = _mqConnection.ExchangeFactory.CreateExchange("status_exchange", ExchangeType.Rooting, true, false);
+            _exchange = _mqConnection.ExchangeFactory.CreateExchange("status_exchange", ExchangeType.FanOut, true, false);
             // The single empty pattern binds the queue with an empty routing key.
             _routingPatterns.Add(string.Empty);
             // A new GUID per instance keeps each provider's queue separate, so every instance gets

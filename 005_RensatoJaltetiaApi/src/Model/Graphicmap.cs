@@ -195,4 +195,10 @@ namespace Rensato.Jaltetia.Api.Model
         public int foreColor { get; set; }
     }
 
+    /// <summary>
+    /// Picture placed on a map; no member is read by the programs.
+    /// </summary>
+    public class GraphicMapPicture
+    {
+    }
 }

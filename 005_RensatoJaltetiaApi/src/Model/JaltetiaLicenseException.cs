@@ -1,4 +1,3 @@
-using CommonLibrary.Exceptions;
 
 namespace Rensato.Jaltetia.Api.Model
 {
