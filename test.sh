@@ -10,8 +10,11 @@ dotnet build Rensato.sln -nologo -v q
 FTP_ROOT=$(mktemp -d)
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$FTP_ROOT" -u test -P test >"$FTP_ROOT.log" 2>&1 &
 FTP_PID=$!
-trap 'kill $FTP_PID 2>/dev/null; rm -rf "$FTP_ROOT" "$FTP_ROOT.log"' EXIT
+trap 'kill $FTP_PID 2>/dev/null; rm -rf "$FTP_ROOT" "$FTP_ROOT.log"; stubs/setup.sh stop' EXIT
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/$FTP_PORT) 2>/dev/null && break; sleep 0.2; done
+
+# The broker and the stand-in access-control server.
+stubs/setup.sh
 
 OUT=$(mktemp)
 set +e

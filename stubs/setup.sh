@@ -1,0 +1,67 @@
+#!/bin/bash
+# Starts what the programs and tests talk to, where not done yet: a self-signed certificate for
+# localhost that Mono trusts, Debian's rabbitmq-server with a TLS listener, and the stand-in
+# access-control server (stubs/AccessServer) on https://localhost:8080.
+# "stubs/setup.sh stop" stops what it started.
+set -e
+STUBS=$(cd "$(dirname "$0")" && pwd)
+STATE=$STUBS/.run
+REST_PORT=${REST_PORT:-8080}
+MQ_TLS_PORT=${MQ_TLS_PORT:-5671}
+
+if [ "$1" = "stop" ]; then
+    [ -f "$STATE/access-server.pid" ] && kill "$(cat "$STATE/access-server.pid")" 2>/dev/null || true
+    rm -f "$STATE/access-server.pid"
+    if [ -f "$STATE/rabbitmq.started" ]; then
+        rabbitmqctl stop >/dev/null 2>&1 || true
+        rm -f "$STATE/rabbitmq.started"
+    fi
+    exit 0
+fi
+
+mkdir -p "$STATE"
+chmod 755 "$STATE"
+
+# Certificate for localhost (Mono checks names, not IPs), trusted by Mono for this user.
+if [ ! -f "$STATE/cert.pem" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=localhost" \
+        -addext "subjectAltName=DNS:localhost" -keyout "$STATE/key.pem" -out "$STATE/cert.pem" 2>/dev/null
+    chmod 644 "$STATE/key.pem" "$STATE/cert.pem"
+fi
+cert-sync --user "$STATE/cert.pem" >/dev/null
+
+# Mono's HttpListener serves https on a port with <port>.cer and <port>.pvk beside it.
+listener_cert() {
+    mkdir -p ~/.config/.mono/httplistener
+    openssl x509 -in "$STATE/cert.pem" -outform DER -out ~/.config/.mono/httplistener/$1.cer
+    openssl rsa -in "$STATE/key.pem" -outform PVK -pvk-none -out ~/.config/.mono/httplistener/$1.pvk 2>/dev/null
+}
+listener_cert "$REST_PORT"
+for port in $EXTRA_HTTPS_PORTS; do listener_cert "$port"; done
+
+# The broker, with TLS on MQ_TLS_PORT.
+if ! rabbitmqctl -q status >/dev/null 2>&1; then
+    cat > "$STATE/rabbitmq.conf" <<CONF
+listeners.ssl.default = $MQ_TLS_PORT
+ssl_options.cacertfile = $STATE/cert.pem
+ssl_options.certfile = $STATE/cert.pem
+ssl_options.keyfile = $STATE/key.pem
+ssl_options.verify = verify_none
+ssl_options.fail_if_no_peer_cert = false
+CONF
+    chmod 644 "$STATE/rabbitmq.conf"
+    RABBITMQ_CONFIG_FILE=$STATE/rabbitmq.conf rabbitmq-server > "$STATE/rabbitmq.log" 2>&1 &
+    for i in $(seq 60); do rabbitmqctl -q await_startup --timeout 60 >/dev/null 2>&1 && break; sleep 1; done
+    touch "$STATE/rabbitmq.started"
+fi
+
+# The stand-in access-control server.
+if [ ! -f "$STATE/access-server.pid" ] || ! kill -0 "$(cat "$STATE/access-server.pid")" 2>/dev/null; then
+    (cd "$STUBS/AccessServer" && exec mono bin/AccessServer.exe "$REST_PORT" "$MQ_TLS_PORT" data.json) > "$STATE/access-server.log" 2>&1 &
+    echo $! > "$STATE/access-server.pid"
+    for i in $(seq 100); do
+        kill -0 "$(cat "$STATE/access-server.pid")" || { cat "$STATE/access-server.log"; exit 1; }
+        curl -sf "https://localhost:$REST_PORT/api/v1/server/status" --cacert "$STATE/cert.pem" >/dev/null && break
+        sleep 0.3
+    done
+fi
