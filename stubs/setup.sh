@@ -8,6 +8,8 @@ STUBS=$(cd "$(dirname "$0")" && pwd)
 STATE=$STUBS/.run
 REST_PORT=${REST_PORT:-8080}
 MQ_TLS_PORT=${MQ_TLS_PORT:-5671}
+# The service's soft-trigger listener and the WAVE stand-in serve https too.
+EXTRA_HTTPS_PORTS=${EXTRA_HTTPS_PORTS:-"8088 7001"}
 
 if [ "$1" = "stop" ]; then
     [ -f "$STATE/access-server.pid" ] && kill "$(cat "$STATE/access-server.pid")" 2>/dev/null || true

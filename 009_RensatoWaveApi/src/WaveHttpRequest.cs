@@ -3,8 +3,6 @@ using Rensato.Jaltetia.Api.Model.EventRule;
 using System.Collections.Concurrent;
 using Rensato.Jaltetia.Common.Logger;
 using Newtonsoft.Json;
-using Rensato.Jaltetia.Common.Logger.LogModel;
-using System.Management.Instrumentation;
 
 namespace Rensato.Wave.Api
 {

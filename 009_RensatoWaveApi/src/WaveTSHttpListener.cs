@@ -8,9 +8,7 @@ using System.Text;
 using System.Threading;
 using Rensato.Jaltetia.Common.Logger;
 using Newtonsoft.Json;
-using Rensato.Jaltetia.Common.Logger.LogModel;
-using System.Management.Instrumentation;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Rensato.Wave.Api
 {
@@ -123,7 +121,19 @@ namespace Rensato.Wave.Api
                     HttpListenerContext context = messages.Take();
 
                     var request = context.Request;
-                    HandleRequestContent(request);
+                    try
+                    {
+                        HandleRequestContent(request);
+                    }
+                    catch (Exception e)
+                    {
+                        _logger.Error($"Request error {e.Message}");
+                    }
+                    finally
+                    {
+                        // Every request is answered, so WAVE does not wait for its own timeout.
+                        context.Response.Close();
+                    }
 
                     _logger.Info($"Processor {number} dequeued message.");
                 }

@@ -78,7 +78,7 @@ namespace Rensato.Tests.Sdk
         public void ADoorIsCreatedReadUpdatedFoundAndDeleted()
         {
             var data = JaltetiaSDK.GetDataProvider();
-            var created = data.Create(new Door { name = "Loading bay", boardId = 2, doorNumber = 2, type = "CIRO", openTime = 6 });
+            var created = data.Create(new Door { name = "Loading bay", boardId = 3, doorNumber = 2, type = "CIRO", openTime = 6 });
             Assert.NotEqual(0, created.id);
 
             Assert.Equal("Loading bay", data.GetById<Door>(created.id).name);
@@ -127,7 +127,7 @@ namespace Rensato.Tests.Sdk
             var received = Next(statuses, s => s.controllerId == 2);
             Assert.NotNull(received);
             Assert.True(received.connected);
-            Assert.Equal(2, Assert.Single(received.BoardIOStatusList).boardId);
+            Assert.Equal(3, Assert.Single(received.BoardIOStatusList).boardId);
         }
 
         [Fact]

@@ -6,7 +6,8 @@ using Rensato.Wave.Api;
 using Rensato.Wave.Api.Model;
 using Rensato.Wave.TransactionServer.Data.GenericEvent;
 using Rensato.Wave.TransactionServer.Util;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,9 +53,9 @@ namespace Rensato.Wave.TransactionServer.Manager
             // Init Event Name Map            
             foreach (JaltetiaEventCode val in Enum.GetValues(typeof(JaltetiaEventCode)))
             {
-                // The Empty code gets no display name, so looking it up later in the name map
+                // The NONE code gets no display name, so looking it up later in the name map
                 // throws.
-                if (!_eventNameMap.ContainsKey(val) && val != JaltetiaEventCode.Empty)
+                if (!_eventNameMap.ContainsKey(val) && val != JaltetiaEventCode.NONE)
                 {
                     var descr = (val.ToString()).ToString();
                     // Inserts a space before each capital not preceded by an underscore, e.g.

@@ -2,7 +2,7 @@ using Rensato.Jaltetia.Api;
 using Rensato.Jaltetia.Api.Model;
 using Rensato.Jaltetia.Api.Model.Events;
 using Rensato.Wave.TransactionServer.Util;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 

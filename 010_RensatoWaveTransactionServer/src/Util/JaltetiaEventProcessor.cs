@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Rensato.Jaltetia.Api.Model;
-using Rensato.Jaltetia.Api.Model.Elevator;
 using Rensato.Jaltetia.Api.Model.Events;
 using Rensato.Jaltetia.Common.Logger;
 using Rensato.Wave.TransactionServer.Data.GenericEvent;
-using Rensato.Wave.TransactionServer.DB.Reader;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Rensato.Wave.TransactionServer.Util
 {
@@ -137,8 +135,8 @@ namespace Rensato.Wave.TransactionServer.Util
                 if(eventSource == null)
                     return null;
                 int controllerId = eventSource.id;
-                int boardNumber = eventSource.boardNumber;
-                int ioIndex = eventSource.ioIndex;
+                int boardNumber = (int)eventSource.boardNumber;
+                int ioIndex = (int)eventSource.ioIndex;
 
                 var door = _jaltetiaClient.GetDoor(controllerId, boardNumber, ioIndex);
                 if (door == null)
@@ -164,8 +162,8 @@ namespace Rensato.Wave.TransactionServer.Util
 
                 // A turnstile is keyed as a single door. Forcing ioIndex to 0 keeps its events on
                 // one source key whichever reader raised them; this must happen before the key is
-                // built.
-                if (door.Type == DoorType.drtTurnstile)
+                // built. This version's DoorType has no turnstile, so the raw type name is compared.
+                if (door.type == "drtTurnstile")
                 {
                     ioIndex = 0;
                 }
@@ -181,7 +179,7 @@ namespace Rensato.Wave.TransactionServer.Util
 
                 string location = _jaltetiaClient.GetLocationName(door.bldflrId);
 
-                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.alarm : EventType.normal;
+                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 string readerCardNumber = jaltetiaEvent.cardNumber;
                 // readerCardNumber is passed by ref and may come back as the card number stored
                 // for the cardholder, which can differ from the raw reader value. The description
@@ -236,8 +234,8 @@ namespace Rensato.Wave.TransactionServer.Util
         /// <summary>
         /// Builds one "Label: value" line per non-blank field, each ending in "\n", in a fixed
         /// order. Blank or null fields are left out entirely, so the description never has empty
-        /// labels. Example: type "alarm", event "Door Forced" and the rest blank gives "Type:
-        /// alarm\nEvent: Door Forced\n".
+        /// labels. Example: type "Alarm", event "Door Forced" and the rest blank gives "Type:
+        /// Alarm\nEvent: Door Forced\n".
         /// </summary>
         private string BuildGenericEventCaption(string evtType, string evtTimestamp, string evtName, string evtLocation, string evtDoorName, string evtCardHolderName, string evtCardNumber, string evtCompany, string evtDeviceName)
         {
@@ -268,8 +266,8 @@ namespace Rensato.Wave.TransactionServer.Util
                 if (eventSource == null)
                     return null;
                 int controllerId = eventSource.id;
-                int boardNumber = eventSource.boardNumber;
-                int ioIndex = eventSource.ioIndex;
+                int boardNumber = (int)eventSource.boardNumber;
+                int ioIndex = (int)eventSource.ioIndex;
 
                 var controller = _jaltetiaClient.GetController(controllerId);
                 var board = _jaltetiaClient.GetBoard(controllerId, boardNumber);
@@ -291,7 +289,7 @@ namespace Rensato.Wave.TransactionServer.Util
 
                 string location = _jaltetiaClient.GetBuildindName(lift.bldId);
 
-                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.alarm : EventType.normal;
+                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 string readerCardNumber = jaltetiaEvent.cardNumber;
                 var cardHolder = GetCardHolder(jaltetiaEvent, ref readerCardNumber);
 
@@ -337,7 +335,7 @@ namespace Rensato.Wave.TransactionServer.Util
         }
 
         /// <summary>
-        /// Builds controller, board and reader status records. Reader connect and disconnect events
+        /// Builds controller, board and reader status records. Reader (tamper) events
         /// are named and located by their door; other events are located by the board input, when
         /// one exists.
         /// </summary>
@@ -351,8 +349,8 @@ namespace Rensato.Wave.TransactionServer.Util
                 if (eventSource == null)
                     return null;
                 int controllerId = eventSource.id;
-                int boardNumber = eventSource.boardNumber;
-                int ioIndex = eventSource.ioIndex;
+                int boardNumber = (int)eventSource.boardNumber;
+                int ioIndex = (int)eventSource.ioIndex;
 
                 var controller = _jaltetiaClient.GetController(controllerId);
                 var board = _jaltetiaClient.GetBoard(controllerId, boardNumber);
@@ -370,20 +368,20 @@ namespace Rensato.Wave.TransactionServer.Util
                 int deviceId = controller.id;
                 string location = string.Empty;
 
-                // Board online and offline events keep the controller name and controller id, so
+                // Device connected and disconnected events keep the controller name and controller id, so
                 // the device is reported as the controller itself rather than the board.
-                if (jaltetiaEvent.eventCode != JaltetiaEventCode.SCS_CONTROLLER_BOARD_OFFLINE &&
-                    jaltetiaEvent.eventCode != JaltetiaEventCode.SCS_CONTROLLER_BOARD_ONLINE &&
+                if (jaltetiaEvent.eventCode != JaltetiaEventCode.DeviceDisconnected &&
+                    jaltetiaEvent.eventCode != JaltetiaEventCode.DeviceConnected &&
                     board != null)
                 {
                     controllerName = controllerName + "( " + board.name + " )";
                     deviceId = board.id;
                 }
 
-                if (jaltetiaEvent.eventCode == JaltetiaEventCode.SCS_READER_DISCONNECTED ||
-                    jaltetiaEvent.eventCode == JaltetiaEventCode.SCS_READER_CONNECTED)
+                if (jaltetiaEvent.eventCode == JaltetiaEventCode.ReaderTamperOccured ||
+                    jaltetiaEvent.eventCode == JaltetiaEventCode.ReaderTamperReleased)
                 {
-                    var input = eventSource.ioIndex;
+                    var input = (int)eventSource.ioIndex;
                     var door = _jaltetiaClient.GetDoor(controllerId, boardNumber, input);
                     if (door == null)
                     {
@@ -404,10 +402,10 @@ namespace Rensato.Wave.TransactionServer.Util
                         location = _jaltetiaClient.GetLocationName(input.blfId);
                 }
 
-                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.alarm : EventType.normal;
+                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 // Device key starts with 'I' and uses deviceId, which is the board id for most
                 // board events but stays the controller id for board online and offline events.
-                // Example: site 3, controller 12, board 40, ioIndex 2, board offline gives
+                // Example: site 3, controller 12, board 40, ioIndex 2, device disconnected gives
                 // "I_3_12_12_2".
                 string source = $"{'I'}_{controller.siteId}_{controller.id}_{deviceId}_{ioIndex}";
                 _logger.Debug(source);
@@ -446,8 +444,8 @@ namespace Rensato.Wave.TransactionServer.Util
                 if (eventSource == null)
                     return null;
                 int controllerId = eventSource.id;
-                int boardNumber = eventSource.boardNumber;
-                int ioIndex = eventSource.ioIndex;
+                int boardNumber = (int)eventSource.boardNumber;
+                int ioIndex = (int)eventSource.ioIndex;
 
                 var controller = _jaltetiaClient.GetController(controllerId);
                 var board = _jaltetiaClient.GetBoard(controllerId, boardNumber);
@@ -474,7 +472,7 @@ namespace Rensato.Wave.TransactionServer.Util
                 var location = _jaltetiaClient.GetLocationName(input.blfId);
                 string controllerName = string.Empty;
                 controllerName = $"{input.name} ( {board.name} )";
-                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.alarm : EventType.normal;
+                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 string source = string.Empty;
                 if (controller != null)
                 {
@@ -516,8 +514,8 @@ namespace Rensato.Wave.TransactionServer.Util
                 if (eventSource == null)
                     return null;
                 int controllerId = eventSource.id;
-                int boardNumber = eventSource.boardNumber;
-                int ioIndex = eventSource.ioIndex;
+                int boardNumber = (int)eventSource.boardNumber;
+                int ioIndex = (int)eventSource.ioIndex;
 
                 var controller = _jaltetiaClient.GetController(controllerId);
                 if (controller == null)
@@ -540,7 +538,7 @@ namespace Rensato.Wave.TransactionServer.Util
 
                 string location = _jaltetiaClient.GetLocationName(door.bldflrId);
 
-                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.alarm : EventType.normal;
+                var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 string source = string.Empty;
                 if (board != null)
                 {
