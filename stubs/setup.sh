@@ -41,7 +41,10 @@ listener_cert() {
 listener_cert "$REST_PORT"
 for port in $EXTRA_HTTPS_PORTS; do listener_cert "$port"; done
 
-# The broker, with TLS on MQ_TLS_PORT.
+# The broker, with TLS on MQ_TLS_PORT (one started without that listener is restarted).
+if rabbitmqctl -q status >/dev/null 2>&1 && ! (echo > /dev/tcp/127.0.0.1/$MQ_TLS_PORT) 2>/dev/null; then
+    rabbitmqctl stop >/dev/null 2>&1 || true
+fi
 if ! rabbitmqctl -q status >/dev/null 2>&1; then
     cat > "$STATE/rabbitmq.conf" <<CONF
 listeners.ssl.default = $MQ_TLS_PORT
