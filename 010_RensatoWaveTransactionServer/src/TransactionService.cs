@@ -29,6 +29,7 @@ namespace Rensato.Wave.TransactionServer
         private IJaltetiaControlProvider _controlProvider;
         private EventManager _eventManager;
         private WaveTSHttpListener _listener;
+        private WaveTSCommandConsumer _commandConsumer;
 
         public TransactionService(WAVETransactionServerSettings settings, ILogger logger)
         {
@@ -62,9 +63,37 @@ namespace Rensato.Wave.TransactionServer
             _controlProvider = JaltetiaSDK.GetControlProvider();
             _container.RegisterInstance<IJaltetiaControlProvider>(_controlProvider);
 
-            var configuration = _dataProvider.GetAll<WaveTSConfiguration>().First();
+            Connect(_dataProvider.GetAll<WaveTSConfiguration>().First());
+            _commandConsumer = new WaveTSCommandConsumer(_dataProvider, new WaveTSControlCommandExecutor(this), _logger);
+            return true;
+        }
+
+        internal WAVETransactionServerSettings Settings => _settings;
+
+        internal WaveTSConfiguration Configuration { get; private set; }
+
+        internal IWaveConnection Wave { get; private set; }
+
+        internal bool WaveConnected { get; private set; }
+
+        internal bool ListenerRunning => _listener != null && _listener.IsRunning;
+
+        internal EventManager EventManager => _eventManager;
+
+        internal IJaltetiaDataProvider DataProvider => _dataProvider;
+
+        /// <summary>
+        /// (Re)connects WAVE with this configuration, with a new EventManager on that connection,
+        /// and (re)starts the listener with the configuration's login.
+        /// </summary>
+        internal void Connect(WaveTSConfiguration configuration)
+        {
+            StopWaveParts();
+            Configuration = configuration;
             var wave = new WaveRestClient(configuration.waveIpAddress, configuration.wavePort, configuration.waveLoginId, configuration.wavePassword, _logger);
-            _logger.Info($"WAVE {configuration.waveIpAddress}:{configuration.wavePort} connected: {wave.Connect()}");
+            WaveConnected = wave.Connect();
+            _logger.Info($"WAVE {configuration.waveIpAddress}:{configuration.wavePort} connected: {WaveConnected}");
+            Wave = wave;
             _container.RegisterInstance<IWaveConnection>(wave);
 
             _eventManager = new EventManager(_container);
@@ -73,7 +102,15 @@ namespace Rensato.Wave.TransactionServer
             _listener.RequestReceived += OpenDoors;
             _listener.Start();
             _dataProvider.UpdateWAVETSConnectionStatus(_listener.IsRunning);
-            return true;
+        }
+
+        private void StopWaveParts()
+        {
+            if (_listener != null && _listener.IsRunning)
+            {
+                _listener.Stop();
+            }
+            _eventManager?.Dispose();
         }
 
         /// <summary>
@@ -107,11 +144,8 @@ namespace Rensato.Wave.TransactionServer
 
         public void Dispose()
         {
-            if (_listener != null && _listener.IsRunning)
-            {
-                _listener.Stop();
-            }
-            _eventManager?.Dispose();
+            _commandConsumer?.Dispose();
+            StopWaveParts();
             JaltetiaSDK.Logout();
             _logger.Info("Stopped");
         }

@@ -1,6 +1,7 @@
 // Stand-in for the WAVE video-management server, which can't be had here. It serves over https
 // (Mono's HttpListener) only what the transaction service calls: the login session, this
-// server's id, and createEvent, whose events it keeps and prints so a run shows what arrived.
+// server's id and cameras (from its data file), event rules it keeps, and createEvent, whose
+// events it keeps and prints so a run shows what arrived.
 // Usage: mono WaveServer.exe <https port> <data file>
 using System;
 using System.Collections.Concurrent;
@@ -112,6 +113,39 @@ namespace WaveServer
             if (path == "/rest/v2/servers/this" && method == "GET")
             {
                 body = _data["server"].ToString();
+                return 200;
+            }
+            if (path == "/rest/v2/devices" && method == "GET")
+            {
+                body = _data["cameras"].ToString();
+                return 200;
+            }
+            var rules = (JArray)_data["rules"];
+            if (path == "/ec2/getEventRules" && method == "GET")
+            {
+                body = rules.ToString();
+                return 200;
+            }
+            if (path == "/ec2/saveEventRule" && method == "POST")
+            {
+                var rule = JObject.Parse(input);
+                rules.Where(r => (string)r["id"] == (string)rule["id"]).ToList().ForEach(r => r.Remove());
+                if (rule["id"] == null) rule["id"] = Guid.NewGuid().ToString("B");
+                rules.Add(rule);
+                body = new JObject { ["id"] = rule["id"] }.ToString();
+                return 200;
+            }
+            if (path == "/ec2/removeEventRule" && method == "POST")
+            {
+                string id = (string)JObject.Parse(input)["id"];
+                var rule = rules.FirstOrDefault(r => (string)r["id"] == id);
+                if (rule == null)
+                {
+                    body = new JObject { ["id"] = id, ["error"] = "2", ["errorString"] = "No such rule" }.ToString();
+                    return 200;
+                }
+                rule.Remove();
+                body = new JObject { ["id"] = id }.ToString();
                 return 200;
             }
             if (path == "/api/createEvent" && method == "POST")
