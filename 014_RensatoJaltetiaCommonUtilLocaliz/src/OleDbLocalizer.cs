@@ -103,14 +103,14 @@ namespace Rensato.Jaltetia.Common.Util.Localization
 		public string GetLocalizedForm(LanguageType languageType, string languageCode)
 		{
 			string value = null;
-			// The cache is keyed by code only, not by language, so a call with a non-default
-			// languageType stores a value that later default-language calls return.
-			if (languageCode != null && !_cachedLocalizedForm.TryGetValue(languageCode, out value))
+			// The cache is keyed by code only, so it holds the default language's texts alone; a
+			// call with another languageType reads the database and caches nothing.
+			if (languageCode != null && (languageType != _defaultLanguageType || !_cachedLocalizedForm.TryGetValue(languageCode, out value)))
 			{
 				value = GetNotCachedText(TBLNAME_FORM, 0, languageType, languageCode);
 				// A missing row caches the code itself, so the database is not queried again for
 				// that code until the cache is cleared.
-				_cachedLocalizedForm[languageCode] = value;
+				if (languageType == _defaultLanguageType) _cachedLocalizedForm[languageCode] = value;
 			}
 			return value;
 		}
@@ -133,8 +133,7 @@ namespace Rensato.Jaltetia.Common.Util.Localization
 
 		public string GetLocalizedLabel(LanguageType languageType, string languageCode)
 		{
-			// The single-code overload uses the default language and ignores languageType.
-			string localizedForm = GetLocalizedForm(languageCode);
+			string localizedForm = GetLocalizedForm(languageType, languageCode);
 			// The suffix is added only when a translation was found; the fallback code is returned
 			// bare. For "SAVE" -> "Save" the result is "Save :".
 			if (localizedForm != languageCode)
@@ -172,7 +171,7 @@ namespace Rensato.Jaltetia.Common.Util.Localization
 		public string GetLocalizedTooltip(LanguageType languageType, string languageCode)
 		{
 			string value = null;
-			if (languageCode != null && !_cachedLocalizedTooltip.TryGetValue(languageCode, out value))
+			if (languageCode != null && (languageType != _defaultLanguageType || !_cachedLocalizedTooltip.TryGetValue(languageCode, out value)))
 			{
 				value = GetNotCachedText(TBLNAME_TOOLTIP, 0, languageType, languageCode);
 				// An empty or untranslated tooltip falls back to the C_LANG_FORM text for the same
@@ -181,7 +180,7 @@ namespace Rensato.Jaltetia.Common.Util.Localization
 				{
 					value = GetNotCachedText(TBLNAME_FORM, 0, languageType, languageCode);
 				}
-				_cachedLocalizedTooltip[languageCode] = value;
+				if (languageType == _defaultLanguageType) _cachedLocalizedTooltip[languageCode] = value;
 			}
 			return value;
 		}
@@ -204,11 +203,12 @@ namespace Rensato.Jaltetia.Common.Util.Localization
 		public CaldemexMessage GetLocalizedMessage(LanguageType languageType, string languageCode)
 		{
 			CaldemexMessage caldemexMessage = null;
-			// Both found and fallback messages are cached by code; a null code returns null.
-			if (languageCode != null && !_cachedLocalizedMessage.TryGetValue(languageCode, out caldemexMessage))
+			// Both found and fallback messages of the default language are cached by code; a null
+			// code returns null.
+			if (languageCode != null && (languageType != _defaultLanguageType || !_cachedLocalizedMessage.TryGetValue(languageCode, out caldemexMessage)))
 			{
 				caldemexMessage = GetNotCachedTextAndType(TBLNAME_MESSAGE, languageType, languageCode);
-				_cachedLocalizedMessage[languageCode] = caldemexMessage;
+				if (languageType == _defaultLanguageType) _cachedLocalizedMessage[languageCode] = caldemexMessage;
 			}
 			return caldemexMessage;
 		}

@@ -54,6 +54,13 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
             this.Close();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // However the dialog was closed (OK or the title bar), later errors may show theirs.
+            ErrorMSG.Open = false;
+            base.OnFormClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
