@@ -5,7 +5,6 @@ using Rensato.Jaltetia.App.Common;
 using Rensato.Jaltetia.App.Common.Data;
 using Rensato.Jaltetia.App.Common.Action;
 using Rensato.Jaltetia.App.Common.BaseForms;
-using Alredor.Caldemex.Common.Controls.Accessories;
 
 using Rensato.Jaltetia.App.Common.AutoScan;
 

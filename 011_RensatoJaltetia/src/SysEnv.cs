@@ -6,12 +6,9 @@ using Rensato.Jaltetia.Common.Util.Data;
 using Rensato.Jaltetia.Common.Util.Functions;
 using Rensato.Jaltetia.Common.Util.Localization;
 using Rensato.Jaltetia.Common.Util.QueryHelper;
-using Rensato.Jaltetia.Common.Util.Exception;
 
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
-using Infragistics.Win.AppStyling.Runtime;
 
 
 

@@ -5,12 +5,10 @@ using Rensato.Jaltetia.App.Common;
 using Rensato.Jaltetia.App.Common.Data;
 using Rensato.Jaltetia.App.Common.Action;
 using Rensato.Jaltetia.App.Common.BaseForms;
-using Rensato.Jaltetia.App.Common.Dialog;
-using Alredor.Caldemex.Common.Controls.Accessories;
-using Alredor.Caldemex.Common.Util.Data;
-using Alredor.Caldemex.Common.Util.QueryHelper;
-using Alredor.Caldemex.Common.Util.Localization;
-using Alredor.Caldemex.Common.Util.Functions;
+using Rensato.Jaltetia.Common.Util.Data;
+using Rensato.Jaltetia.Common.Util.QueryHelper;
+using Rensato.Jaltetia.Common.Util.Localization;
+using Rensato.Jaltetia.Common.Util.Functions;
 
 
 namespace Rensato.Jaltetia.App.Common

@@ -1,12 +1,11 @@
 using System;
 using System.Windows.Forms;
 
-using Alredor.Caldemex.Common.Util.Localization;
-using Alredor.Caldemex.Common.Util.QueryHelper;
+using Rensato.Jaltetia.Common.Util.Localization;
+using Rensato.Jaltetia.Common.Util.QueryHelper;
 using Rensato.Jaltetia.App.Common;
 using Rensato.Jaltetia.App.Common.BaseForms;
 using Infragistics.Win.UltraWinTree;
-using Rensato.Jaltetia.App.Common.Station;
 
 namespace Rensato.Jaltetia.App.Common.Action
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Rensato.Jaltetia.App.Common.Converter;
-using Alredor.Caldemex.Common.Util.Localization;
+using Rensato.Jaltetia.Common.Util.Localization;
 
 namespace Rensato.Jaltetia.App.Common.Action
 {

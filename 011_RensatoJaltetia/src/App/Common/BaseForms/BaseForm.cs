@@ -2,18 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using Rensato.Jaltetia.Api;
-using Rensato.Jaltetia.BL.Ent;
-using Rensato.Jaltetia.BL.Svc;
-using Rensato.Jaltetia.Common.Util.Enums;
-using Rensato.Jaltetia.Common.Util.Exception;
 using Rensato.Jaltetia.Common.Util.Functions;
 using Rensato.Jaltetia.Common.Util.Localization;
-using Rensato.Jaltetia.Common.Util.Logger;
-using Rensato.Jaltetia.Prm.Common;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinToolTip;
-using SupremaControllerProxy = Rensato.Jaltetia.SiteManager.SupremaControllers.BioEntryW2.SupremaControllerProxy;
 
 namespace Rensato.Jaltetia.App.Common.BaseForms
 {
@@ -161,7 +154,7 @@ namespace Rensato.Jaltetia.App.Common.BaseForms
             // toolBarManager
             // 
             this.toolBarManager.MenuSettings.ForceSerialization = true;
-            this.toolBarManager.MiniToolbar.AutoShow = Infragistics.Win.UltraWinToolbars.MiniToolbarAutoShow.ScrollStarts;
+            this.toolBarManager.MiniToolbar.AutoShow = Infragistics.Win.UltraWinToolbars.MiniToolbarAutoShow.Never;
             this.toolBarManager.ShowFullMenusDelay = 500;
             this.toolBarManager.ToolbarSettings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
             // 

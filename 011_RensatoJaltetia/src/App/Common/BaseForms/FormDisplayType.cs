@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using Alredor.Caldemex.Common.Util.Localization;
+using Rensato.Jaltetia.Common.Util.Localization;
 
 namespace Rensato.Jaltetia.App.Common.BaseForms
 {

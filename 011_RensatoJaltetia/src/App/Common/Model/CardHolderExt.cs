@@ -1,5 +1,5 @@
 using Rensato.Jaltetia.Api.Model;
-using Alredor.Caldemex.Common.Util.Data;
+using Rensato.Jaltetia.Common.Util.Data;
 
 namespace Rensato.Jaltetia.App.Common.Model
 {

@@ -1,4 +1,4 @@
-using Alredor.Caldemex.Common.Util.Localization;
+using Rensato.Jaltetia.Common.Util.Localization;
 
 namespace Rensato.Jaltetia.App.Common.Model
 {

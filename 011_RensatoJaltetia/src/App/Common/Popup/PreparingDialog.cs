@@ -1,7 +1,7 @@
 using Rensato.Jaltetia.App.Common.Properties;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using Alredor.Caldemex.Common.Util.Data;
+using Rensato.Jaltetia.Common.Util.Data;
 using System;
 using System.ComponentModel;
 using System.Drawing;

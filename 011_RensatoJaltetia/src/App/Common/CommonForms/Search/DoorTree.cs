@@ -72,7 +72,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             this.btnClear.Click += new EventHandler(btnClear_Click);
             this.tbxDoorName.KeyPress += new KeyPressEventHandler(tbxDoorName_KeyPress);
             // Multi-row selection lets a search highlight every matching door at once.
-            this._tree.SelectionBehavior = SelectionBehavior.MultiSelectRow;
+            this._tree.Override.SelectionType = SelectType.Extended;
 
             FillAllDoorTree();
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Rensato.Jaltetia.App.Common.BaseForms;
-using Rensato.Jaltetia.App.Common.Classes;
 using Rensato.Jaltetia.App.Common.Properties;
 using Rensato.Jaltetia.Common.Controls.MessageBox;
 using Rensato.Jaltetia.Common.Util.Data;
@@ -110,7 +109,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 			this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
 			this.tbxEmployeeName.KeyPress += new KeyPressEventHandler(this.tbxEmployeeName_KeyPress);
 			this._jaltetiaClient = dataProvider;
-			this._tree.SelectionBehavior = SelectionBehavior.Select;
+			this._tree.SelectionBehavior = SelectionBehavior.UseOverride;
 
 			// The tree must be filled before the keys below are restored, because GetNodeByKey can
 			// only find nodes that already exist.

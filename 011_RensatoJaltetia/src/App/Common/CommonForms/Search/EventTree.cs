@@ -573,7 +573,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             // toolBarManager
             // 
             this.toolBarManager.MenuSettings.ForceSerialization = true;
-            this.toolBarManager.MiniToolbar.AutoShow = Infragistics.Win.UltraWinToolbars.MiniToolbarAutoShow.None;
+            this.toolBarManager.MiniToolbar.AutoShow = Infragistics.Win.UltraWinToolbars.MiniToolbarAutoShow.Never;
             this.toolBarManager.ToolbarSettings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
             // 
             // _pnlBase

@@ -10,7 +10,6 @@ using Rensato.Jaltetia.Common.Util.Functions;
 using Rensato.Jaltetia.Common.Util.Localization;
 using Rensato.Jaltetia.App.Common.BaseForms;
 using Rensato.Jaltetia.App.Common.Properties;
-using Rensato.Jaltetia.App.Common.Util;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -127,7 +126,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                     // of a node in the tree just built.
                     for (int i = 0; i < sKey.Length - 1; i++)
                     {
-                        trLiftSearch.GetNodeByKey(sKey[i].ConvStr()).CheckedState = CheckState.Checked;
+                        trLiftSearch.GetNodeByKey(Func.ConvStr(sKey[i])).CheckedState = CheckState.Checked;
                     }
                 }
             }
@@ -183,7 +182,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            if (!Func.SearchWordValidate(tbxLiftName.Text.ConvStr()))
+            if (!Func.SearchWordValidate(Func.ConvStr(tbxLiftName.Text)))
             {
                 CaldemexMessage message = SysVariable.Localizer.GetLocalizableMessage("Wrn_SearchWord_Format");
                 CaldemexMessageBox.Show(message);
@@ -339,7 +338,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 
                                         // The clone is what goes into the tree; the template node
                                         // is disposed when the using block ends.
-                                        nodeLift.Nodes.Add(nodeFloor.Clone());
+                                        nodeLift.Nodes.Add((UltraTreeNode)nodeFloor.Clone());
                                     }
                                 }
                             }
@@ -393,7 +392,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                     {
                         // A key may appear only once in the dictionary, so each lift id must
                         // belong to a single lift node.
-                        this._liftData.Add(((UltraTreeNode)node).Key.ConvInt(), new LiftDM(((UltraTreeNode)node).Key.ConvInt(), ((UltraTreeNode)node).Text));
+                        this._liftData.Add(Func.ConvInt(((UltraTreeNode)node).Key), new LiftDM(Func.ConvInt(((UltraTreeNode)node).Key), ((UltraTreeNode)node).Text));
                         // Builds the "id=" list that the constructor's treeKey parameter splits,
                         // e.g. "12=15=".
                         this._treeKey = _treeKey + ((UltraTreeNode)node).Key + "=";

@@ -51,7 +51,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             tbxSearchVisitorName.KeyPress += tbxVisitorName_KeyPress;
 
             _jaltetiaClient = dataProvider;
-            _tree.SelectionBehavior = SelectionBehavior.SingleAutoDrag;
+            _tree.Override.SelectionType = SelectType.SingleAutoDrag;
 
             _selectedVisitor = new VisitorCardHolder();
 

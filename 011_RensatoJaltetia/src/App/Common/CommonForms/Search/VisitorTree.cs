@@ -62,7 +62,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 
             tbxSearchVisitorName.KeyPress += tbxVisitorName_KeyPress;
 
-            _tree.SelectionBehavior = SelectionBehavior.Select;
+            _tree.SelectionBehavior = SelectionBehavior.UseOverride;
 
             // SelectedVisitor holds an empty Visitor until a selection lookup replaces it. It
             // becomes null if a lookup finds nothing.
