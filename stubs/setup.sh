@@ -30,6 +30,9 @@ if [ ! -f "$STATE/cert.pem" ]; then
         -addext "subjectAltName=DNS:localhost" -keyout "$STATE/key.pem" -out "$STATE/cert.pem" 2>/dev/null
     chmod 644 "$STATE/key.pem" "$STATE/cert.pem"
 fi
+# The store names a certificate by its subject's hash, the same for every localhost certificate:
+# the old entry goes first, or syncing a new certificate leaves none.
+rm -f ~/.config/.mono/new-certs/Trust/"$(openssl x509 -subject_hash -noout -in "$STATE/cert.pem")".*
 cert-sync --user "$STATE/cert.pem" >/dev/null
 
 # Mono's HttpListener serves https on a port with <port>.cer and <port>.pvk beside it.
