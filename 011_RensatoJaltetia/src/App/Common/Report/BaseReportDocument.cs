@@ -140,7 +140,7 @@ namespace Rensato.Jaltetia.App.Common.Report
                 // The search resumes after the last matched column, so each picture gets the next
                 // unused byte-array column. With columns Name, Photo(byte[]), Id, Sign(byte[]),
                 // picture 0 binds Photo and picture 1 binds Sign.
-                for (int j = _count; j < (DataSource as DataTable).Columns.Count; j++)
+                for (int j = _count; j < ((DataSource as DataTable)?.Columns.Count ?? 0); j++)
                 {
                     if ((DataSource as DataTable).Columns[j].DataType.FullName == "System.Byte[]")
                     {

@@ -16,7 +16,9 @@ namespace Rensato.Jaltetia.App.Common.Common.Popup
     {
         #region Variables
 
-        int _value = 0;
+        // The bar's value and maximum, written on the UI thread for the worker to watch.
+        volatile int _value = 0;
+        volatile int _maximum = 0;
         /// <summary>
         /// Loop flag for the worker. It is cleared when the bar is full or when the form is
         /// disposed.
@@ -56,6 +58,7 @@ namespace Rensato.Jaltetia.App.Common.Common.Popup
             // With maxCount 0, Value already equals Maximum, so the form closes almost
             // immediately.
             this.prgBar.Maximum = maxCount;
+            _maximum = maxCount;
 
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.MaximizeBox = false;
@@ -102,7 +105,7 @@ namespace Rensato.Jaltetia.App.Common.Common.Popup
         public int MaxValue
         {
             get { return prgBar.Maximum; }
-            set { prgBar.Maximum = value; }
+            set { prgBar.Maximum = value; _maximum = value; }
         }
 
         public int Value
@@ -110,18 +113,18 @@ namespace Rensato.Jaltetia.App.Common.Common.Popup
             get { return prgBar.Value; }
             // Values above Maximum are clamped, e.g. 15 with Maximum 10 shows 10. Reaching Maximum
             // is what closes the form.
-            set { prgBar.Value = value > prgBar.Maximum ? prgBar.Maximum : value; prgBar.Refresh(); }
+            set { prgBar.Value = value > prgBar.Maximum ? prgBar.Maximum : value; _value = prgBar.Value; prgBar.Refresh(); }
         }
 
         public int SetValue
         {
-            set { _value = value; }
+            set { Value = value; }
         }
 
         public int ResetValue
         {
             // Any assigned value resets the bar to 0.
-            set { prgBar.Value = 0; }
+            set { prgBar.Value = 0; _value = 0; }
         }
 
         /// <summary>
@@ -191,11 +194,11 @@ namespace Rensato.Jaltetia.App.Common.Common.Popup
                     if (bgWorker.CancellationPending)
                         e.Cancel = true;
 
-                    if (prgBar.Value == prgBar.Maximum)
+                    if (_value == _maximum)
                     {
-                        prgBar.Refresh();
                         _true = false;
                     }
+                    System.Threading.Thread.Sleep(20);
                 }
                 bgWorker.CancelAsync();
             }

@@ -190,19 +190,18 @@ namespace Rensato.Jaltetia.App.Common.Common.Tray
         /// </summary>
         public void Hide()
         {
-            // Hide before Show leaves popup null and does nothing. The field is not cleared, so a
-            // second Hide reaches an already disposed popup.
+            // Hide before Show leaves popup null and does nothing; a second Hide does nothing either.
             if (popup != null)
             {
                 popup.Hide();
                 popup.Dispose();
+                popup = null;
             }
         }
 
         public void Dispose()
         {
-            // Only the reference is dropped here; the popup itself is disposed only through Hide.
-            popup = null;
+            Hide();
         }
     }
 }
