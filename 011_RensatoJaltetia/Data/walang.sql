@@ -141,6 +141,9 @@ INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,
 INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_EventType','이벤트 종류','Event type');
 INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_LiftName','엘리베이터 이름','Lift name');
 INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_LiftSearch','엘리베이터 검색','Lift search');
+INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_Login','로그인','Log in');
+INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_Password','비밀번호','Password');
+INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_UserId','사용자 ID','User ID');
 INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_Ok','확인','OK');
 INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_ReportDate','보고서 날짜','Report date');
 INSERT INTO [C_LANG_FORM] ([SYSID],[LANG_CODE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Cmn_Revoke','해제','Revoke');
@@ -157,3 +160,6 @@ INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) 
 INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Info_Proccessing_Status',0,'@@Value 진행 중','@@Value in progress');
 INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Info_Proccessing_Message',0,'@@Value 중입니다. 잠시 기다려 주십시오.','Please wait while the @@Value completes.');
 INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Err_Action_Failed',2,'처리할 수 없는 오류가 발생했습니다.','An error occurred that could not be handled.');
+INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Wrn_Login_EmptyUserId',1,'사용자 ID를 입력하십시오.','Enter a user ID.');
+INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Err_Login_UnAuthorized',2,'사용자 ID 또는 비밀번호가 올바르지 않습니다.','The user ID or password is wrong.');
+INSERT INTO [C_LANG_MESSAGE] ([SYSID],[LANG_CODE],[TYPE],[KOR_LANG],[ENG_LANG]) VALUES (1,'Err_Login_ServerNotReachable',2,'서버에 연결할 수 없습니다.','The server cannot be reached.');

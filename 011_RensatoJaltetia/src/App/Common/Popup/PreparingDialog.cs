@@ -156,6 +156,7 @@ namespace Rensato.Jaltetia.App.Common.Popup
                 if (isClose)
                 {
                     instance.message = "Closing the application.....";
+                    instance.lblLoadingText.Text = instance.message;
                 }
             }
 

@@ -614,7 +614,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             this._tree.Location = new System.Drawing.Point(8, 3);
             this._tree.Name = "trEmpSearch";
             this._override1.NodeSpacingBefore = 3;
-            this._override1.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.Standard;
+            this._override1.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.CheckBox;
             this._tree.Override = this._override1;
             this._tree.Size = new System.Drawing.Size(434, 457);
             this._tree.TabIndex = 20;

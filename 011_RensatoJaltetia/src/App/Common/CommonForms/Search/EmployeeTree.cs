@@ -88,7 +88,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 			{
 				_override2.NodeSpacingBefore = 3;
 				_override2.NodeStyle = NodeStyle.Standard;
-				_override2.SelectionType = SelectType.None;
+				_override2.SelectionType = SelectType.Single;
 				_tree.Override = _override2;
 
 				this.btnClear.Visible = false;
@@ -129,7 +129,9 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 					// checks two nodes.
 					for(int i = 0; i < arrkey.Length - 1; i++)
 					{
-						_tree.GetNodeByKey(arrkey[i].ToString()).CheckedState = CheckState.Checked;
+						// A saved node that no longer exists is skipped.
+						UltraTreeNode restored = _tree.GetNodeByKey(arrkey[i].ToString());
+						if (restored != null) restored.CheckedState = CheckState.Checked;
 					}
 				}
 			}
@@ -219,7 +221,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 							child.Key = "_" + departments.Find(x=>x.id == dep.id).name + dep.id + comp.name + comp.id;
 							child.Text = departments.Find(x=>x.id == dep.id).name;
 							child.LeftImages.Add(SysResource.GetBitmapByName("mn_department.png"));
-							if(!tree.Nodes.Contains(N))
+							if(!tree.Nodes.Contains(child))
 							{
 								tree.Nodes.Add(child);
 							}
@@ -267,11 +269,14 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 			{
 				System.Windows.Forms.MessageBox.Show(e.ToString());
 			}
-
-			this._tree.EndUpdate();
-			//* 設定
-			this._tree.ExpandAll();
-			this._tree.Nodes[0].Selected = true;
+			finally
+			{
+				// Also after the early returns above.
+				this._tree.EndUpdate();
+				//* 設定
+				this._tree.ExpandAll();
+				this._tree.Nodes[0].Selected = true;
+			}
 		}
 
 		#endregion

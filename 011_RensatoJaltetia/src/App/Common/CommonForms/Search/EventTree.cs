@@ -126,7 +126,8 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                         // Each key must equal a node key built in FillEventTree, which is the
                         // integer value of the event code. Checking a node runs the cascade, so
                         // the root ends up Checked once all listed children are.
-                        _tree.GetNodeByKey(arrTmp[i].ToString()).CheckedState = System.Windows.Forms.CheckState.Checked;
+                        UltraTreeNode restored = _tree.GetNodeByKey(arrTmp[i].ToString());
+                        if (restored != null) restored.CheckedState = System.Windows.Forms.CheckState.Checked;
                     }
                 }
             }

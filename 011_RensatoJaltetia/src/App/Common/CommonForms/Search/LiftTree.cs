@@ -126,7 +126,8 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                     // of a node in the tree just built.
                     for (int i = 0; i < sKey.Length - 1; i++)
                     {
-                        trLiftSearch.GetNodeByKey(Func.ConvStr(sKey[i])).CheckedState = CheckState.Checked;
+                        UltraTreeNode restored = trLiftSearch.GetNodeByKey(Func.ConvStr(sKey[i]));
+                        if (restored != null) restored.CheckedState = CheckState.Checked;
                     }
                 }
             }

@@ -395,7 +395,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             this._tree.Name = "_tree";
             this._override1.NodeSpacingBefore = 3;
             this._override1.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.OptionButton;
-            this._override1.SelectionType = Infragistics.Win.UltraWinTree.SelectType.None;
+            this._override1.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Single;
             this._tree.Override = this._override1;
             this._tree.Size = new System.Drawing.Size(448, 465);
             this._tree.TabIndex = 0;
