@@ -24,12 +24,23 @@ fi
 mkdir -p "$STATE"
 chmod 755 "$STATE"
 
-# Certificate for localhost (Mono checks names, not IPs), trusted by Mono for this user.
-if [ ! -f "$STATE/cert.pem" ]; then
+# Certificate for localhost (Mono checks names, not IPs), trusted by Mono for this user. Mono's
+# HttpListener can't load a key whose private numbers are shorter than their full length, so such
+# a key is made again.
+full_length_key() {
+    openssl rsa -in "$1" -noout -text 2>/dev/null | awk '
+        /^[a-zA-Z0-9]+:/ { name = $1; sub(":", "", name); next }
+        { gsub(/[ :]/, ""); hex[name] = hex[name] $0 }
+        END {
+            for (n in hex) { v = hex[n]; sub(/^00/, "", v); len[n] = length(v) }
+            exit !(len["privateExponent"] == 512 && len["exponent1"] == 256 && len["exponent2"] == 256 && len["coefficient"] == 256)
+        }'
+}
+while [ ! -f "$STATE/cert.pem" ] || ! full_length_key "$STATE/key.pem"; do
     openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=localhost" \
         -addext "subjectAltName=DNS:localhost" -keyout "$STATE/key.pem" -out "$STATE/cert.pem" 2>/dev/null
     chmod 644 "$STATE/key.pem" "$STATE/cert.pem"
-fi
+done
 # The store names a certificate by its subject's hash, the same for every localhost certificate:
 # the old entry goes first, or syncing a new certificate leaves none.
 rm -f ~/.config/.mono/new-certs/Trust/"$(openssl x509 -subject_hash -noout -in "$STATE/cert.pem")".*
@@ -72,4 +83,6 @@ if [ ! -f "$STATE/access-server.pid" ] || ! kill -0 "$(cat "$STATE/access-server
         curl -sf "https://localhost:$REST_PORT/api/v1/server/status" --cacert "$STATE/cert.pem" >/dev/null && break
         sleep 0.3
     done
+    curl -sf "https://localhost:$REST_PORT/api/v1/server/status" --cacert "$STATE/cert.pem" >/dev/null \
+        || { echo "the access-control stand-in does not answer on https://localhost:$REST_PORT" >&2; exit 1; }
 fi
