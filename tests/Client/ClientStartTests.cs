@@ -155,5 +155,33 @@ namespace Rensato.Tests.Client
                 Assert.Empty(_messages);
             }
         }
+
+        [Fact]
+        public void DoorSearchHighlightsMatchesRefusesWildcardsAndRevokeUnchecksAll()
+        {
+            Assert.Equal(AuthResponse.Success, JaltetiaSDK.Login(SdkServerTests.Host, SdkServerTests.Port, SdkServerTests.User, SdkServerTests.Password));
+            using (var dialog = new DoorTree(JaltetiaSDK.GetDataProvider()))
+            {
+                dialog.Show();
+                var tree = All(dialog).OfType<UltraTree>().Single();
+                var name = All(dialog).OfType<Infragistics.Win.UltraWinEditors.UltraTextEditor>().Single();
+
+                name.Text = "%door";
+                WhileWatching<Form>(() => Click(dialog, "btnSearch"), null);
+                Assert.Single(_messages);
+
+                name.Text = "BACK";
+                Click(dialog, "btnSearch");
+                Assert.Equal("D2", Assert.Single(tree.SelectedNodes).Key);
+                Assert.Same(tree.GetNodeByKey("D2"), tree.ActiveNode);
+
+                Check(tree, "D1");
+                Check(tree, "D3");
+                Click(dialog, "btnClear");
+                Click(dialog, "btnOk");
+                Assert.Empty(dialog.DoorData);
+                Assert.Equal(string.Empty, dialog._treeKey);
+            }
+        }
     }
 }
