@@ -40,8 +40,7 @@ namespace Rensato.Tests.Client
             Environment.CurrentDirectory = _oldFolder;
         }
 
-        private static IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+        private static IEnumerable<Control> All(Control parent) => Language.MessageBoxTests.Descendants(parent);
 
         private static void Click(Control form, string name) => ((Button)All(form).Single(c => c.Name == name)).PerformClick();
 

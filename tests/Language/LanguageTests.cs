@@ -194,7 +194,7 @@ namespace Rensato.Tests.Language
             return buttons;
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
+        internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
 
         [Fact]

@@ -47,8 +47,8 @@ namespace Rensato.Tests.Libraries
             }
         }
 
-        [Fact]
-        public void ConfigurationManagerWritesDefaultsThenReadsASavedFile()
+        /// <summary>Runs the test in a new, empty working folder, where Configuration.xml is kept.</summary>
+        private static void InNewWorkingFolder(Action<string> test)
         {
             string dir = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -56,6 +56,20 @@ namespace Rensato.Tests.Libraries
             try
             {
                 Environment.CurrentDirectory = dir;
+                test(dir);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = old;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationManagerWritesDefaultsThenReadsASavedFile()
+        {
+            InNewWorkingFolder(dir =>
+            {
                 var manager = new ConfigurationManager();
                 manager.Initialize();
 
@@ -69,23 +83,14 @@ namespace Rensato.Tests.Libraries
                 var reread = new ConfigurationManager();
                 reread.Initialize();
                 AssertSame(Sample(), reread.GetSettings());
-            }
-            finally
-            {
-                Environment.CurrentDirectory = old;
-                Directory.Delete(dir, true);
-            }
+            });
         }
 
         [Fact]
         public void ABlankSavedAddressIsRefilledWithThisMachinesAddress()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string old = Environment.CurrentDirectory;
-            try
+            InNewWorkingFolder(dir =>
             {
-                Environment.CurrentDirectory = dir;
                 var manager = new ConfigurationManager();
                 manager.Initialize();
                 var blank = Sample();
@@ -95,12 +100,7 @@ namespace Rensato.Tests.Libraries
                 var reread = new ConfigurationManager();
                 reread.Initialize();
                 Assert.Equal(ConfigurationManager.GetLocalIPAddress(), reread.GetSettings().WaveTSAddress);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = old;
-                Directory.Delete(dir, true);
-            }
+            });
         }
     }
 }
