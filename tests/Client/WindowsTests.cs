@@ -32,7 +32,7 @@ namespace Rensato.Tests.Client
         /// folders beside the executable; here the executable is the test host, so both point at
         /// the test's output, where the build put them.
         /// </summary>
-        public static void UseClientFolders()
+        internal static void UseClientFolders()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             Environment.CurrentDirectory = folder;
@@ -96,6 +96,7 @@ namespace Rensato.Tests.Client
                 }
             }
             done = true;
+            watcher.Join();
             Assert.Empty(failures);
         }
     }
