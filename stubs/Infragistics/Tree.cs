@@ -407,7 +407,9 @@ namespace Infragistics.Win.UltraWinTree
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseClick(e);
-            if (e.Node.Tag is UltraTreeNode node && e.X < e.Node.Bounds.Left && e.X >= e.Node.Bounds.Left - 20)
+            // The state image lies left of the node image, which is left of the text.
+            int boxRight = e.Node.Bounds.Left - (ImageList == null ? 0 : ImageList.ImageSize.Width + 3);
+            if (e.Node.Tag is UltraTreeNode node && e.X < boxRight && e.X >= boxRight - 20)
             {
                 Toggle(node);
             }

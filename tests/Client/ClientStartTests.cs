@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
@@ -121,6 +122,21 @@ namespace Rensato.Tests.Client
 
         private static void Check(UltraTree tree, string key) => tree.GetNodeByKey(key).CheckedState = CheckState.Checked;
 
+        /// <summary>A left click on the middle of the check box drawn for the node, left of its image.</summary>
+        private static void ClickCheckBox(UltraTree tree, string key)
+        {
+            var node = tree.GetNodeByKey(key);
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> views = null;
+            views = nodes => nodes.Cast<TreeNode>().SelectMany(view => new[] { view }.Concat(views(view.Nodes)));
+            var bounds = views(((TreeView)tree).Nodes).Single(view => view.Tag == node).Bounds;
+            var click = new MouseEventArgs(MouseButtons.Left, 1,
+                bounds.Left - tree.ImageList.ImageSize.Width - tree.StateImageList.ImageSize.Width / 2 - 4, bounds.Top + bounds.Height / 2, 0);
+            foreach (var raise in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(Control).GetMethod(raise, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { click });
+            }
+        }
+
         private static void Select(UltraTree tree, string key)
         {
             tree.SelectedNodes.Clear();
@@ -174,8 +190,11 @@ namespace Rensato.Tests.Client
                 Assert.Equal("D2", Assert.Single(tree.SelectedNodes).Key);
                 Assert.Same(tree.GetNodeByKey("D2"), tree.ActiveNode);
 
-                Check(tree, "D1");
-                Check(tree, "D3");
+                ClickCheckBox(tree, "D1");
+                ClickCheckBox(tree, "D3");
+                Click(dialog, "btnOk");
+                Assert.Equal(new[] { "Front door", "Store room" }, dialog.DoorData.Select(door => door.DoorName).OrderBy(name => name).ToArray());
+
                 Click(dialog, "btnClear");
                 Click(dialog, "btnOk");
                 Assert.Empty(dialog.DoorData);
