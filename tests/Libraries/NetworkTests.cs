@@ -57,6 +57,47 @@ namespace Rensato.Tests.Libraries
         }
 
         [Fact]
+        public void DisposingAListenerThatAcceptedAClientLeavesTheProcessRunning()
+        {
+            // The test host forgives exceptions thrown on pool threads, so the listener runs in a
+            // process of its own, thirty times as the fault shows in some runs only: listen,
+            // accept one client, Dispose while it is connected, wait a moment.
+            string library = typeof(TCPListener).Assembly.Location;
+            string program = Path.Combine(Path.GetTempPath(), $"listener-{Guid.NewGuid():N}.exe");
+            var compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(
+                new System.CodeDom.Compiler.CompilerParameters(new[] { "System.dll", library }, program) { GenerateExecutable = true }, @"
+                class Program
+                {
+                    static void Main(string[] args)
+                    {
+                        for (int i = 0; i < 30; i++)
+                        {
+                            var listener = new Rensato.Jaltetia.Common.Lib.Network.Tcp.TCPListener();
+                            var accepted = new System.Threading.ManualResetEvent(false);
+                            listener.OnClientConnected += (s, e) => accepted.Set();
+                            listener.StartListening(""127.0.0.1"", int.Parse(args[0]));
+                            var client = new System.Net.Sockets.TcpClient(""127.0.0.1"", int.Parse(args[0]));
+                            accepted.WaitOne(5000);
+                            System.Threading.Thread.Sleep(20);
+                            listener.Dispose();
+                            System.Threading.Thread.Sleep(20);
+                            client.Close();
+                        }
+                    }
+                }");
+            Assert.Empty(compiled.Errors);
+
+            var start = new System.Diagnostics.ProcessStartInfo("mono", $"{program} {FreePort()}") { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(library);
+            using (var run = System.Diagnostics.Process.Start(start))
+            {
+                Assert.True(run.WaitForExit(30000));
+                Assert.Equal(0, run.ExitCode);
+            }
+            File.Delete(program);
+        }
+
+        [Fact]
         public void FtpUploadThenDownloadGivesTheSameBytes()
         {
             // The README's test command serves FTP on loopback (FTP_PORT, user "test", password "test").

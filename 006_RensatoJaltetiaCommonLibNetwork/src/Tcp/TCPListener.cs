@@ -109,9 +109,8 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
                 //start accepting the next connection.
                 if (_serverSocket != null)
                 {
-                    // After Dispose sets _serverSocket to null no new accept is issued. If the
-                    // socket is closed but not yet null, BeginAccept throws
-                    // ObjectDisposedException.
+                    // Dispose sets _serverSocket to null before it closes the socket, so the
+                    // callback that the close completes issues no new accept.
                     _serverSocket.BeginAccept(new AsyncCallback(AcceptCallback), null);
                 }
             }
@@ -139,16 +138,17 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
                 {
                     if (_serverSocket != null)
                     {
+                        Socket serverSocket = _serverSocket;
+                        _serverSocket = null;
                         try
                         {
-                            _serverSocket.Close();
-                            _serverSocket.Dispose();
+                            serverSocket.Close();
+                            serverSocket.Dispose();
                         }
                         catch (Exception ex)
                         {
                             System.Console.WriteLine(ex.Message);
                         }
-                        _serverSocket = null;
                     }
                     // Every socket still in the map is closed, including those handed to
                     // OnClientConnected handlers, so their connections fail from then on.
