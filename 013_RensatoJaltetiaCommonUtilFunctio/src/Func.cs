@@ -1151,10 +1151,11 @@ namespace Rensato.Jaltetia.Common.Util.Functions
                 {
                     strBuff = sr.ReadLine();
 
-                    // State "X" means the group has not been seen yet, and "Y" means it has.
-                    // Nothing ever sets "N", so every matching key line after the group header is
-                    // replaced, even lines in later groups.
+                    // State "X" means the group has not been seen yet, "Y" that its lines are
+                    // being read, and "N" that it has ended. As in the reader, any other line
+                    // containing "[" ends the group, so only matching key lines inside it are replaced.
                     if (strBuff.IndexOf(strGroupBuff) != -1) sTmp = "Y";
+                    else if (sTmp == "Y" && strBuff.IndexOf("[") != -1) sTmp = "N";
 
                     if (sTmp == "N" || sTmp == "X")
                     {

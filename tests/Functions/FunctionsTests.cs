@@ -155,5 +155,18 @@ namespace Rensato.Tests.Functions
             Assert.Null(Func.TrimEnd("   "));
             Assert.Equal("  door", Func.TrimEnd("  door  "));
         }
+
+        [Fact]
+        public void SetConfigValueChangesTheKeyInItsOwnGroupOnly()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(path, new[] { "[Server]", "port=8080", "[Reader]", "port=7000" });
+
+            Func.SetConfigValue(path, "Server", "port", "9000");
+
+            Assert.Equal("9000", Func.GetConfigGroup(path, "Server")["port"]);
+            Assert.Equal("7000", Func.GetConfigGroup(path, "Reader")["port"]);
+            System.IO.File.Delete(path);
+        }
     }
 }
