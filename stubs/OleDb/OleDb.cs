@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace Rensato.Jaltetia
@@ -86,10 +87,13 @@ namespace Rensato.Jaltetia
 
         public OleDbParameterCollection Parameters { get; } = new OleDbParameterCollection();
 
-        // Jet's positional ? parameters become SQLite's, in the same order.
+        // Jet's positional ? parameters become SQLite's, in the same order. A leading SQL Server
+        // SET DATEFORMAT has no SQLite counterpart (the helper writes dates month first itself),
+        // so the rest of the text runs without it.
         internal SqliteCommand Build()
         {
-            var command = new SqliteCommand(CommandText, Connection.Inner, Transaction?.Inner);
+            string text = Regex.Replace(CommandText, @"^\s*SET\s+DATEFORMAT\s+\w+\s*;\s*", string.Empty, RegexOptions.IgnoreCase);
+            var command = new SqliteCommand(text, Connection.Inner, Transaction?.Inner);
             foreach (var parameter in Parameters)
             {
                 command.Parameters.Add(new SqliteParameter { Value = parameter.Value ?? DBNull.Value });

@@ -117,6 +117,24 @@ namespace Rensato.Tests.Language
             }
         }
 
+        [Fact]
+        public void TheBaseQueryHelperWithItsDateFormatPrefixReadsRows()
+        {
+            // A failing query would show the modal error dialog; held back, it leaves the table empty.
+            ErrorMSG.Open = true;
+            try
+            {
+                var helper = new OleDbQueryHelper(ConnectionString);
+                var list = new OleDbParamList(new OleDbParameter("p_Text", OleDbType.VarWChar) { Value = "Cancel" });
+                DataTable table = helper.FillDataTable("SELECT [LANG_CODE] FROM [C_LANG_FORM] WHERE [ENG_LANG] = ?", list);
+                Assert.Equal("Cmn_Cancel", Assert.Single(table.Rows.Cast<DataRow>())[0]);
+            }
+            finally
+            {
+                ErrorMSG.Open = false;
+            }
+        }
+
         /// <summary>Runs the action while a watcher closes the error dialog it opens and returns the dialog's text.</summary>
         private static string ErrorDialogShownBy(Action action, bool useTitleBar)
         {
