@@ -154,7 +154,9 @@ namespace Rensato.Jaltetia.Api
             if (response == AuthResponse.Success)
             {
                 // State is only switched over on success; every other AuthResponse is passed back
-                // without changing the SDK.
+                // without changing the SDK. An earlier session's connection and providers end
+                // here, so new providers use this login's server.
+                Logout();
                 _isInitialized = true;
                 _restClient = restClient;
             }

@@ -50,8 +50,8 @@ namespace Rensato.Wave.Api
 
             // Configure TLS 1.2 support
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;                
-            //Ignore certificate validation, since the certificate for WAVE is self signed
-            ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => true;
+            //The certificate is checked for this client alone; WAVE's self signed certificate must be trusted on this machine
+            _client.RemoteCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
         }
 
         public bool Connect()
@@ -65,7 +65,8 @@ namespace Rensato.Wave.Api
             if (!IsSessionAlive())
             {
                 _logger.Debug("Wave session was invalid. get a new token");
-                //Wave session is invalid, get a new one
+                //Wave session is invalid, get a new one; the old token is not used again
+                _authToken = null;
                 GetSessionToken();
             }
             if (_authToken != null)
@@ -144,8 +145,6 @@ namespace Rensato.Wave.Api
                     };
 
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    //Ignore certificate validation, since the certificate for WAVE is self signed
-                    ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => true;
 
                     var sessionResponse = _client.Execute(sessionRequest);
                     if (sessionResponse.StatusCode == HttpStatusCode.OK)

@@ -194,6 +194,10 @@ namespace Rensato.Wave.Api
 
         public void Stop()
         {
+            // Stopped already, or never started
+            if (_listener == null)
+                return;
+
             _listener.Abort();
             _listenerThread.Join();
             _isRunning = false;

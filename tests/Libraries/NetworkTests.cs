@@ -39,6 +39,7 @@ namespace Rensato.Tests.Libraries
                     serverSide.SetSocket(e.ClientSocket);
                     serverSide.StartReceiving();
                 };
+                listener.AllowDuplicatedControllerIP = true;
                 listener.StartListening("127.0.0.1", port);
 
                 client.Connect("127.0.0.1", port);
@@ -53,6 +54,17 @@ namespace Rensato.Tests.Libraries
 
                 Assert.Equal("hello door", text.ToString());
                 serverSide?.Dispose();
+
+                // A session that has ended leaves the listener's sockets at the next accept.
+                var accepted = new System.Threading.ManualResetEventSlim();
+                listener.OnClientConnected += (s, e) => accepted.Set();
+                using (new TcpClient("127.0.0.1", port))
+                {
+                    Assert.True(accepted.Wait(10000));
+                    var sockets = (System.Collections.IDictionary)typeof(TCPListener).GetField("_clientSocketMap", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(listener);
+                    Assert.Equal(1, sockets.Count);
+                    serverSide?.Dispose();
+                }
             }
         }
 
@@ -109,6 +121,10 @@ namespace Rensato.Tests.Libraries
             byte[] back = FtpClientUtility.DownloadFileContent(url, "test", "test");
 
             Assert.Equal(content, back);
+
+            byte[] image = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0xFF, 0xC3, 0x28 };
+            FtpClientUtility.UploadFileContent(url, image, "test", "test");
+            Assert.Equal(image, FtpClientUtility.DownloadFileContent(url, "test", "test"));
         }
     }
 }

@@ -45,6 +45,10 @@ namespace Rensato.Tests.Libraries
             {
                 File.Delete(file);
             }
+
+            // Bytes of another type are refused before anything of that type is made.
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() =>
+                BinarySerializerUtility.Deserialize<WAVETransactionServerSettings>(BinarySerializerUtility.Serialize(new Version(1, 2))));
         }
 
         /// <summary>Runs the test in a new, empty working folder, where Configuration.xml is kept.</summary>

@@ -31,6 +31,15 @@ namespace Rensato.Tests.Sdk
 
             Assert.True(JaltetiaEventCode.NONE.IsHiddenEvent());
             Assert.False(JaltetiaEventCode.GrantAccessNormal.IsHiddenEvent());
+
+            Assert.True(JaltetiaEventCode.RexSwitchAlarmOccured.IsAutoRefreshInputEvent());
+            Assert.True(JaltetiaEventCode.DoorSwitchAlarmCleared.IsAutoRefreshInputEvent());
+
+            // Wiring faults of a switch go where the switch's other events go.
+            Assert.StartsWith("JaltetiaEvent.PacsEvent.DoorEvent.", EventCodeRoutingKeyMap.GetRoutingKeyForGivenEvent(JaltetiaEventCode.RexSwitchCableBrokenAlarmOccured));
+            Assert.StartsWith("JaltetiaEvent.PacsEvent.DoorEvent.", RoutingKeysList.RexSwitchShortCircuitAlarmOccuredRoutingKey);
+            Assert.StartsWith("JaltetiaEvent.PacsEvent.IOEvent.", EventCodeRoutingKeyMap.GetRoutingKeyForGivenEvent(JaltetiaEventCode.InputPointSwitchShortCircuitAlarmOccured));
+            Assert.StartsWith("JaltetiaEvent.PacsEvent.IOEvent.", RoutingKeysList.InputPointSwitchCableBrokenAlarmOccuredRoutingKey);
         }
 
         [Fact]
@@ -45,6 +54,11 @@ namespace Rensato.Tests.Sdk
 
             ev.eventCode = JaltetiaEventCode.NONE;
             Assert.Equal(0, ev.systemTypeCode + ev.typeCode + ev.subTypeCode + ev.extendedTypeCode);
+
+            // A code this version has no name for keeps its bytes.
+            ev = Rensato.Jaltetia.Common.Lib.Utilities.Serializers.JsonSerializerUtility.Deserialize<JaltetiaEvent>("{\"eventCode\":16909060}");   // 0x01020304
+            Assert.Equal(0x01, ev.systemTypeCode);
+            Assert.Equal(0x04, ev.extendedTypeCode);
         }
 
         [Fact]
@@ -80,6 +94,11 @@ namespace Rensato.Tests.Sdk
             var discovered = Assert.IsType<DiscoveryBoardsCommandResponse>(received.ConvertTo());
             Assert.Equal(JaltetiaCommandResult.ControllerNotConnected, discovered.Result);
             Assert.Equal(correlation, discovered.CorrelationId);
+
+            // A reader whose type was not given goes back as it came.
+            Assert.Contains("\"name\":\"Gate\"", Rensato.Jaltetia.Common.Lib.Utilities.Serializers.JsonSerializerUtility.Serialize(new Reader { name = "Gate" }));
+            // Door 1 with schedule 23 and door 12 with schedule 3 are two entries.
+            Assert.NotEqual(new AccessDoor { doorId = 1, scheduleId = 23 }.Key, new AccessDoor { doorId = 12, scheduleId = 3 }.Key);
         }
 
         private static ExJaltetiaControlCommand WireCopy(ExJaltetiaControlCommand envelope)
@@ -99,6 +118,11 @@ namespace Rensato.Tests.Sdk
             Assert.True(status[63]);
             Assert.False(status[64]);
             Assert.False(new BoardIOStatus()[0]);
+
+            // Twelve relays of the V300 on their own bits.
+            status = new BoardIOStatus { StatusHexBytes = "0000000000040000" };
+            Assert.True(status[(int)V300IOBits.Aux3Relay]);
+            Assert.False(status[(int)V300IOBits.Aux1Relay]);
         }
     }
 }

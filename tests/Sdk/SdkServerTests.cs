@@ -90,6 +90,8 @@ namespace Rensato.Tests.Sdk
             var found = data.Search<Door>(new Dictionary<string, object> { { "name", "Loading bay east" } });
             Assert.Equal(created.id, Assert.Single(found).id);
             Assert.Contains(data.GetDoorsByController(2), door => door.id == created.id);
+            Assert.Equal(2, Assert.Single(data.Search<Input>(new Dictionary<string, object> { { "name", "Exit button 1" } })).id);
+            Assert.Equal(1, Assert.Single(data.Search<Output>(new Dictionary<string, object> { { "name", "Lock 1" } })).id);
 
             Assert.Equal(DeleteStatus.Success, data.Delete<Door>(created.id));
             Assert.DoesNotContain(data.GetAll<Door>(), door => door.id == created.id);

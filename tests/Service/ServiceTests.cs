@@ -115,6 +115,23 @@ namespace Rensato.Tests.Service
 
             Thread.Sleep(1000);
             Assert.DoesNotContain(_fixture.Wave.Events.Skip(before).ToArray(), e => ((string)e["description"]).Contains("Back door"));
+            // WAVE's certificate is checked by its own client; no other https call of the process is let through.
+            Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
+
+            // An event that WAVE does not take is logged, not lost silently.
+            _fixture.Wave.Stop();
+            try
+            {
+                Post(JaltetiaEventCode.GrantAccessNormal, 0, "1");
+                bool logged = false;
+                for (int i = 0; i < 100 && !logged; i++, Thread.Sleep(100))
+                    logged = File.ReadAllText(_fixture.Log).Contains("WAVE did not take the event");
+                Assert.True(logged);
+            }
+            finally
+            {
+                _fixture.Wave.Start(7001);
+            }
         }
 
         private static HttpStatusCode Trigger(string user, string password, string param)
@@ -147,6 +164,11 @@ namespace Rensato.Tests.Service
             Assert.Equal(1, opened.source.id);
             Assert.Equal(1u, opened.source.boardNumber);
             Assert.Equal(0u, opened.source.ioIndex);
+
+            // A listener that never started, or has stopped, is disposed quietly.
+            var container = new Unity.UnityContainer();
+            Unity.UnityContainerExtensions.RegisterInstance<ILogger>(container, new FileLogger(_fixture.Log));
+            new Rensato.Wave.Api.WaveTSHttpListener(container, ServiceFixture.ListenerPort, "wave", "trigger1234").Dispose();
         }
     }
 }

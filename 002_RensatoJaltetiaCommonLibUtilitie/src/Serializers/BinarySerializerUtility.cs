@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Rensato.Jaltetia.Common.Lib.Utilities.Serializers
@@ -40,6 +44,7 @@ namespace Rensato.Jaltetia.Common.Lib.Utilities.Serializers
 		/// <typeparam name="T"> Generic Type </typeparam>
 		/// <param name="bytes"> External byte array to be deserialized </param>
 		/// <returns> object created from the deserialized byte array</returns>
+		/// <exception cref="SerializationException"> the bytes name a type that T does not hold </exception>
 		public static T Deserialize<T>(byte[] bytes)
 		{
 			try
@@ -48,7 +53,8 @@ namespace Rensato.Jaltetia.Common.Lib.Utilities.Serializers
 
 				using (var stream = new MemoryStream(bytes))
 				{
-					var formatter = new BinaryFormatter();
+					// Only T and the types of its serialized fields are made, never a type the bytes name
+					var formatter = new BinaryFormatter { Binder = new ExpectedTypesBinder(typeof(T)) };
 
 					objToDeserialize = (T)formatter.Deserialize(stream);
 				}
@@ -58,6 +64,43 @@ namespace Rensato.Jaltetia.Common.Lib.Utilities.Serializers
 			catch
 			{
 				throw;
+			}
+		}
+
+		/// <summary>
+		///     Binds only the types that a serialized T can hold: T, the types of its serialized fields,
+		///     their element and generic argument types, and so on
+		/// </summary>
+		private sealed class ExpectedTypesBinder : SerializationBinder
+		{
+			private readonly HashSet<Type> _expectedTypes = new HashSet<Type>();
+
+			public ExpectedTypesBinder(Type type)
+			{
+				AddExpectedType(type);
+			}
+
+			private void AddExpectedType(Type type)
+			{
+				if (type == null || !_expectedTypes.Add(type))
+					return;
+
+				AddExpectedType(type.GetElementType());
+				foreach (Type argument in type.GetGenericArguments())
+					AddExpectedType(argument);
+				for (Type declaring = type; declaring != null; declaring = declaring.BaseType)
+					foreach (FieldInfo field in declaring.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!field.IsNotSerialized)
+							AddExpectedType(field.FieldType);
+			}
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				string assembly = new AssemblyName(assemblyName).Name;
+				Type type = _expectedTypes.FirstOrDefault(expected => expected.FullName == typeName && expected.Assembly.GetName().Name == assembly);
+				if (type == null)
+					throw new SerializationException(string.Format("Type {0} is not expected here", typeName));
+				return type;
 			}
 		}
 	}

@@ -26,9 +26,8 @@ namespace Rensato.Jaltetia.Api.Model
 
         public override string Key
         {
-            // The two ids are joined with no separator, so door 1 with schedule 23 and door 12
-            // with schedule 3 both give the key "123".
-            get { return doorId.ToString() + scheduleId.ToString(); }
+            // For door 1 with schedule 23 the key is "1:23".
+            get { return doorId.ToString() + ":" + scheduleId.ToString(); }
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Rensato.Jaltetia.Api.Model
     /// </summary>
     public class Input : JaltetiaBase
     {
-        public readonly string RESOURCE_URI = "inputs";
+        public readonly string RESOURCE_URI = "inputs/";
         private int _icnGroupId;
 
         public Input() : base()
@@ -18,8 +18,7 @@ namespace Rensato.Jaltetia.Api.Model
         }
         public override string Uri
         {
-            // There is no trailing slash, so this resolves to "system/inputs" and SearchUri to
-            // "system/inputssearch".
+            // This resolves to "system/inputs/" and SearchUri to "system/inputs/search".
             get { return SYSTEM_URI + RESOURCE_URI; }
         }
 

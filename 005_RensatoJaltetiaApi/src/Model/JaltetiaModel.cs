@@ -305,9 +305,7 @@ namespace Rensato.Jaltetia.Api.Model
     }
 
     /// <summary>
-    /// Aux3Relay and Aux4Relay reuse 40 and 41, the same values as Aux1Relay and Aux2Relay. Because
-    /// of that, converting a value back to a name is ambiguous, and Aux5Relay to Aux12Relay are 42
-    /// to 49.
+    /// Two inputs plus the shared switch bits 32 to 39 and twelve relays on bits 40 to 51.
     /// </summary>
     public enum V300IOBits
     {
@@ -325,16 +323,16 @@ namespace Rensato.Jaltetia.Api.Model
         Reserved39 = 39,
         Aux1Relay = 40,
         Aux2Relay = 41,
-        Aux3Relay = 40,
-        Aux4Relay = 41,
-        Aux5Relay = 42,
-        Aux6Relay = 43,
-        Aux7Relay = 44,
-        Aux8Relay = 45,
-        Aux9Relay = 46,
-        Aux10Relay = 47,
-        Aux11Relay = 48,
-        Aux12Relay = 49,
+        Aux3Relay = 42,
+        Aux4Relay = 43,
+        Aux5Relay = 44,
+        Aux6Relay = 45,
+        Aux7Relay = 46,
+        Aux8Relay = 47,
+        Aux9Relay = 48,
+        Aux10Relay = 49,
+        Aux11Relay = 50,
+        Aux12Relay = 51,
         Invalid = 999
     }
 

@@ -520,11 +520,15 @@ namespace Rensato.Jaltetia.Api.Model
             // RexSwitch
             JaltetiaEventCode.RexSwitchSignalOccured,
             JaltetiaEventCode.RexSwitchSignalReleased,
+            JaltetiaEventCode.RexSwitchAlarmOccured,
+            JaltetiaEventCode.RexSwitchAlarmCleared,
             JaltetiaEventCode.RexSwitchShortCircuitAlarmOccured,
             JaltetiaEventCode.RexSwitchCableBrokenAlarmOccured,
             // DoorSwitch
             JaltetiaEventCode.DoorSwitchSignalOccured,
             JaltetiaEventCode.DoorSwitchSignalReleased,
+            JaltetiaEventCode.DoorSwitchAlarmOccured,
+            JaltetiaEventCode.DoorSwitchAlarmCleared,
             JaltetiaEventCode.DoorSwitchShortCircuitAlarmOccured,
             JaltetiaEventCode.DoorSwitchCableBrokenAlarmOccured,
 

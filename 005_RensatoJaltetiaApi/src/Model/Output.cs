@@ -7,7 +7,7 @@ namespace Rensato.Jaltetia.Api.Model
     /// </summary>
     public class Output : JaltetiaBase
     {
-        public readonly string RESOURCE_URI = "outputs";
+        public readonly string RESOURCE_URI = "outputs/";
         private int _icnGroupId;
 
         public Output() : base()
@@ -21,8 +21,7 @@ namespace Rensato.Jaltetia.Api.Model
         }
         public override string Uri
         {
-            // There is no trailing slash here, unlike most resources, so this resolves to
-            // "system/outputs". SearchUri then becomes "system/outputssearch".
+            // This resolves to "system/outputs/" and SearchUri to "system/outputs/search".
             get { return SYSTEM_URI + RESOURCE_URI; }
         }
 

@@ -131,6 +131,7 @@ namespace Rensato.Jaltetia.Api.Model
         /// <summary>
         /// 리더기 타입
         /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
         public ReaderType Type
         {
             // Enum.Parse here is case-sensitive. It throws if type is null, or if it is not a

@@ -67,7 +67,7 @@ namespace Rensato.Jaltetia.Api.Utility
                 return value.ToString();
             }
 
-            return JsonConvert.SerializeObject(parameter.Value);
+            return Serialize(value);
         }
 
         /// <summary>

@@ -15,9 +15,10 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Ftp
             // ContentLength must be set before GetRequestStream. An empty array uploads a
             // zero-length file.
             request.ContentLength = fileContent.Length;
-            Stream requestStream = request.GetRequestStream();
-            requestStream.Write(fileContent, 0, fileContent.Length);
-            requestStream.Close();
+            using (Stream requestStream = request.GetRequestStream())
+            {
+                requestStream.Write(fileContent, 0, fileContent.Length);
+            }
 
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
@@ -49,8 +50,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Ftp
         }
 
         /// <summary>
-        /// The body is decoded as text and then re-encoded as UTF-8. Only text files come back
-        /// unchanged; binary content is altered.
+        /// The body comes back byte for byte, text or binary.
         /// </summary>
         public static byte[] DownloadFileContent(string destinationFileName, string username, string password)
         {
@@ -62,9 +62,10 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Ftp
             byte[] content;
             using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
             using (Stream responseStream = response.GetResponseStream())
-            using (StreamReader reader = new StreamReader(responseStream))
+            using (MemoryStream reader = new MemoryStream())
             {
-                content = Encoding.UTF8.GetBytes(reader.ReadToEnd());
+                responseStream.CopyTo(reader);
+                content = reader.ToArray();
             }
 
             return content;

@@ -34,7 +34,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
         public void BeginConnect(string serverIpAddress, int serverPort)
         {
             _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            _socket.BeginConnect(serverIpAddress, serverPort, new AsyncCallback(ConnectCallback), null);
+            _socket.BeginConnect(serverIpAddress, serverPort, new AsyncCallback(ConnectCallback), _socket);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
                 _buffer = new Byte[8192];
                 // Only one receive is outstanding at a time; ReceiveCallback starts the next one,
                 // so received chunks are queued in arrival order.
-                _socket.BeginReceive(_buffer, 0, _buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), null);
+                _socket.BeginReceive(_buffer, 0, _buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), _socket);
             }
             catch (SocketException sex)
             {
@@ -84,7 +84,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
             {
                 try
                 {
-                    _socket.BeginSend(packet, 0, packet.Length, SocketFlags.None, new AsyncCallback(SendCallback), null);
+                    _socket.BeginSend(packet, 0, packet.Length, SocketFlags.None, new AsyncCallback(SendCallback), _socket);
                 }
                 catch (SocketException sex)
                 {
@@ -150,7 +150,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
         {
             try
             {
-                _socket.EndConnect(ar);
+                ((Socket)ar.AsyncState).EndConnect(ar);
             }
             catch (ObjectDisposedException)
             {
@@ -171,7 +171,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
         {
             try
             {
-                _socket.EndSend(ar);
+                ((Socket)ar.AsyncState).EndSend(ar);
             }
             catch (ObjectDisposedException)
             {
@@ -193,7 +193,9 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
             {
                 // A chunk is a fragment of the TCP stream, not a message; one Send on the remote
                 // side may arrive split across several chunks or merged with others.
-                int received = _socket.EndReceive(ar);
+                // The socket comes with the call, as Dispose may have cleared the field since.
+                Socket socket = (Socket)ar.AsyncState;
+                int received = socket.EndReceive(ar);
 
                 // Zero bytes means the remote side closed the connection gracefully. No new
                 // receive is started and no event is raised, so the session ends silently.
@@ -211,7 +213,7 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
                     _receivedMessagesProcessor.AddToQueueForProcessing(data);
 
                     // receive again !
-                    _socket.BeginReceive(_buffer, 0, _buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), null);
+                    socket.BeginReceive(_buffer, 0, _buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), socket);
                 }
             }
             catch (ObjectDisposedException)

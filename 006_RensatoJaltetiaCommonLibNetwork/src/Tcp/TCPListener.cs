@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 
@@ -20,6 +21,8 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
         /// </summary>
         private Socket _serverSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         private IDictionary<string, Socket> _clientSocketMap = new Dictionary<string, Socket>();
+        /// <summary>The accept callback and Dispose change the map under this lock.</summary>
+        private readonly object _clientSocketMapLock = new object();
         private bool m_bIsDisposed = false;
         /// <summary>Indicates if multiple connections from same ip should be allowed</summary>
         public bool AllowDuplicatedControllerIP { get; set; }
@@ -74,15 +77,21 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
                 IPEndPoint endPoint = appSocket.RemoteEndPoint as IPEndPoint;
                 string remoteIP = endPoint.Address.ToString();
                 string key = AllowDuplicatedControllerIP ? endPoint.ToString() : remoteIP;
-                // The replaced socket is removed from the map but not closed; it stays open until
-                // its owner closes it.
-                if (_clientSocketMap.ContainsKey(key))
+                lock (_clientSocketMapLock)
                 {
-                    //remove existing socket for this client
-                    _clientSocketMap.Remove(key);
+                    // Sockets that their owners have closed since leave the map.
+                    foreach (string closedKey in _clientSocketMap.Where(pair => !pair.Value.Connected).Select(pair => pair.Key).ToList())
+                        _clientSocketMap.Remove(closedKey);
+                    // The replaced socket is removed from the map but not closed; it stays open until
+                    // its owner closes it.
+                    if (_clientSocketMap.ContainsKey(key))
+                    {
+                        //remove existing socket for this client
+                        _clientSocketMap.Remove(key);
+                    }
+                    //add the accepted socket for this client
+                    _clientSocketMap.Add(key, appSocket);
                 }
-                //add the accepted socket for this client
-                _clientSocketMap.Add(key, appSocket);
                 // Address is always the bare IP, even when the map key includes the port.
                 TCPClientConnectedEventArgs eventArgs = new TCPClientConnectedEventArgs()
                 {
@@ -152,22 +161,25 @@ namespace Rensato.Jaltetia.Common.Lib.Network.Tcp
                     }
                     // Every socket still in the map is closed, including those handed to
                     // OnClientConnected handlers, so their connections fail from then on.
-                    if (_clientSocketMap != null)
+                    lock (_clientSocketMapLock)
                     {
-                        foreach (Socket sock in _clientSocketMap.Values)
+                        if (_clientSocketMap != null)
                         {
-                            try
+                            foreach (Socket sock in _clientSocketMap.Values)
                             {
-                                sock.Close();
-                                sock.Dispose();
+                                try
+                                {
+                                    sock.Close();
+                                    sock.Dispose();
+                                }
+                                catch (Exception ex)
+                                {
+                                    System.Console.WriteLine(ex.Message);
+                                }
                             }
-                            catch (Exception ex)
-                            {
-                                System.Console.WriteLine(ex.Message);
-                            }
+                            _clientSocketMap.Clear();
+                            _clientSocketMap = null;
                         }
-                        _clientSocketMap.Clear();
-                        _clientSocketMap = null;
                     }
                     if (OnClientConnected != null)
                     {

@@ -2,7 +2,7 @@ namespace Rensato.Wave.Api.Model
 {
     public class CreateEventResponse
     {
-        private string errorString { get; set; }
-        private string errorId { get; set; }
+        public string errorString { get; set; }
+        public string errorId { get; set; }
     }
 }

@@ -129,9 +129,9 @@ namespace Rensato.Wave.TransactionServer.Manager
                 return;
             }
 
-            // Queue JALTETIA Events for processing
+            // Queue JALTETIA Events for processing; once Dispose has dropped the buffer, the event is dropped too
             _receivedMessages++;
-            _rawEventBufferBlock.Post(jaltetiaEvent);
+            _rawEventBufferBlock?.Post(jaltetiaEvent);
         }
 
         /// <summary>
@@ -222,10 +222,14 @@ namespace Rensato.Wave.TransactionServer.Manager
                 eventData.source = routingPattern.codeGUID;
                 _logger.Info($"Total Processed {_processedMessages}/ Received {_receivedMessages}");
                 _logger.Info($"{eventData.description}");
-                _waveEventProvider.Execute<CreateEventResponse>("api/createEvent", eventData, WaveRestAPIConstant.Method.POST);
+                var response = _waveEventProvider.Execute<CreateEventResponse>("api/createEvent", eventData, WaveRestAPIConstant.Method.POST);
+                // No answer, or an answer with an error, means WAVE did not take the event
+                if (response == null || !string.IsNullOrEmpty(response.errorString))
+                    _logger.Error($"WAVE did not take the event {eventData.description}: {response?.errorString}");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.Error($"Error in SendEventToWave : {ex.Message}");
             }
         }
 

@@ -45,8 +45,8 @@ namespace Rensato.Wave.TransactionServer.Manager
         }
 
         /// <summary>
-        /// With useCache false, the maps below are recreated before refilling; the board-number and
-        /// card maps are not recreated here, since cards are cleared by LoadCards.
+        /// With useCache false, the maps below are recreated before refilling; the card map is not
+        /// recreated here, since cards are cleared by LoadCards.
         /// </summary>
         public bool LoadData(bool useCache = true)
         {
@@ -62,6 +62,7 @@ namespace Rensato.Wave.TransactionServer.Manager
             {
                 _doorMap = new Dictionary<Tuple<int, int, int>, Door>();
                 _boardMap = new Dictionary<int, Board>();
+                _boardNumberMap = new Dictionary<Tuple<int, int>, Board>();
                 _controllerMap = new Dictionary<int, Controller>();
                 _buildingFloorMap = new Dictionary<int, string>();
                 _buildingMap = new Dictionary<int, string>();

@@ -134,17 +134,15 @@ namespace Rensato.Jaltetia.Api.Model.Events
                 "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchAlarmOccured");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.RexSwitchAlarmCleared,
                 "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchAlarmCleared");
-            // The short-circuit and cable-broken keys for the same switch use IOEvent instead. The
-            // segment is fixed per entry, so a consumer binding only to DoorEvent misses these
-            // four.
+            // So do the short-circuit and cable-broken keys for the same switch.
             _eventCodeRoutingMap.Add(JaltetiaEventCode.RexSwitchShortCircuitAlarmOccured,
-                "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchShortCircuitAlarmOccured");
+                "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchShortCircuitAlarmOccured");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.RexSwitchShortCircuitAlarmCleared,
-                "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchShortCircuitAlarmCleared");
+                "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchShortCircuitAlarmCleared");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.RexSwitchCableBrokenAlarmOccured,
-                "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchCableBrokenAlarmOccured");
+                "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchCableBrokenAlarmOccured");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.RexSwitchCableBrokenAlarmCleared,
-                "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchCableBrokenAlarmCleared");
+                "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchCableBrokenAlarmCleared");
             // Door switch, held, forced, unlocked and not-in-use keys all use the DoorEvent
             // segment.
             _eventCodeRoutingMap.Add(JaltetiaEventCode.DoorSwitchSignalOccured,
@@ -186,16 +184,15 @@ namespace Rensato.Jaltetia.Api.Model.Events
                 "JaltetiaEvent.PacsEvent.IOEvent.InputPointAlarmOccured");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.InputPointAlarmCleared,
                 "JaltetiaEvent.PacsEvent.IOEvent.InputPointAlarmCleared");
-            // The input point short-circuit and cable-broken keys use DoorEvent, the reverse of
-            // the request-to-exit split above.
+            // So do the input point short-circuit and cable-broken keys.
             _eventCodeRoutingMap.Add(JaltetiaEventCode.InputPointSwitchShortCircuitAlarmOccured,
-                "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchShortCircuitAlarmOccured");
+                "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchShortCircuitAlarmOccured");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.InputPointSwitchShortCircuitAlarmCleared,
-                "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchShortCircuitAlarmCleared");
+                "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchShortCircuitAlarmCleared");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.InputPointSwitchCableBrokenAlarmOccured,
-                "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchCableBrokenAlarmOccured");
+                "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchCableBrokenAlarmOccured");
             _eventCodeRoutingMap.Add(JaltetiaEventCode.InputPointSwitchCableBrokenAlarmCleared,
-                "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchCableBrokenAlarmCleared");
+                "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchCableBrokenAlarmCleared");
             // Break glass, panic button and lock monitor entries all stay under IOEvent for every
             // variant.
             _eventCodeRoutingMap.Add(JaltetiaEventCode.BreakGlassSignalOccurred,

@@ -85,11 +85,11 @@ namespace Rensato.Jaltetia.Api.Model.Events
 
                 // The 32-bit code is split into four bytes. On a little-endian machine, 0x01020304
                 // gives bytes [04,03,02,01], so systemTypeCode=0x01, typeCode=0x02,
-                // subTypeCode=0x03 and extendedTypeCode=0x04. NONE yields all zeros.
+                // subTypeCode=0x03 and extendedTypeCode=0x04. NONE yields all zeros. A code with no
+                // name is split the same way.
                 byte[] eventCodeBytes = value == JaltetiaEventCode.NONE
                     ? new byte[4]
-                    : BitConverter.GetBytes(
-                        (uint)Enum.Parse(value.GetType(), Enum.GetName(value.GetType(), value)));
+                    : BitConverter.GetBytes((uint)value);
 
                 systemTypeCode = eventCodeBytes[3];
                 typeCode = eventCodeBytes[2];

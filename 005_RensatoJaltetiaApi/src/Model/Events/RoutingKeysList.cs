@@ -176,14 +176,14 @@ namespace Rensato.Jaltetia.Api.Model.Events
         public const string RexSwitchAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchAlarmCleared";
 
         /// <summary>
-        /// The third word here is IOEvent, so AnyDoorEventRoutingKey does not match this key and
-        /// AnyIOEventRoutingKey does.
+        /// The third word here is DoorEvent, as for the other request-to-exit keys, so
+        /// AnyDoorEventRoutingKey matches this key.
         /// </summary>
-        public const string RexSwitchShortCircuitAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchShortCircuitAlarmOccured";
-        public const string RexSwitchShortCircuitAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchShortCircuitAlarmCleared";
+        public const string RexSwitchShortCircuitAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchShortCircuitAlarmOccured";
+        public const string RexSwitchShortCircuitAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchShortCircuitAlarmCleared";
 
-        public const string RexSwitchCableBrokenAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchCableBrokenAlarmOccured";
-        public const string RexSwitchCableBrokenAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.RexSwitchCableBrokenAlarmCleared";
+        public const string RexSwitchCableBrokenAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchCableBrokenAlarmOccured";
+        public const string RexSwitchCableBrokenAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.RexSwitchCableBrokenAlarmCleared";
         #endregion
 
         #region Door Switch Routing Keys
@@ -246,14 +246,14 @@ namespace Rensato.Jaltetia.Api.Model.Events
         public const string InputPointAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.InputPointAlarmCleared";
 
         /// <summary>
-        /// The third word here is DoorEvent, so AnyDoorEventRoutingKey matches this key and
-        /// AnyIOEventRoutingKey does not.
+        /// The third word here is IOEvent, as for the other input point keys, so
+        /// AnyIOEventRoutingKey matches this key.
         /// </summary>
-        public const string InputPointSwitchShortCircuitAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchShortCircuitAlarmOccured";
-        public const string InputPointSwitchShortCircuitAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchShortCircuitAlarmCleared";
+        public const string InputPointSwitchShortCircuitAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchShortCircuitAlarmOccured";
+        public const string InputPointSwitchShortCircuitAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchShortCircuitAlarmCleared";
 
-        public const string InputPointSwitchCableBrokenAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchCableBrokenAlarmOccured";
-        public const string InputPointSwitchCableBrokenAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.DoorEvent.InputPointSwitchCableBrokenAlarmCleared";
+        public const string InputPointSwitchCableBrokenAlarmOccuredRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchCableBrokenAlarmOccured";
+        public const string InputPointSwitchCableBrokenAlarmClearedRoutingKey = "JaltetiaEvent.PacsEvent.IOEvent.InputPointSwitchCableBrokenAlarmCleared";
         #endregion
 
         #region Break Glass Routing Keys
