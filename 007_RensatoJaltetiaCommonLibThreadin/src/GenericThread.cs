@@ -222,8 +222,11 @@ namespace Rensato.Jaltetia.Common.Lib.Threading
 					// signalled.
 					Thread.Sleep(1);
 				}
-				catch(Exception)
+				catch(Exception ex)
 				{
+					// Written like the library's other errors; the same pause keeps a failing wait from spinning.
+					System.Console.WriteLine(ex.Message);
+					Thread.Sleep(1);
 				}
 			}
 		}

@@ -48,7 +48,10 @@ namespace Rensato.Jaltetia.Common.Rabbitry
 
         public void DeleteQueue(string name)
         {
+            // Queues are declared and kept under their lower-case name
+            name = name.ToLower();
             _channel.QueueDelete(name);
+            _existingQueues.Remove(name);
         }
 
         public IQueue CreateQueue(string name, bool durable, bool exclusive, bool autoDelete, List<string> bindingsOrRoutingKeys)

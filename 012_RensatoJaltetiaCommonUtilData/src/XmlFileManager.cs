@@ -506,6 +506,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
                 {
 
                 }
+                regKey.Close();
             }
             return doc;
         }
@@ -531,6 +532,11 @@ namespace Rensato.Jaltetia.Common.Util.Data
             catch (Exception)
             {
 
+            }
+            finally
+            {
+                if (regKey != null)
+                    regKey.Close();
             }
         }
         #endregion OpenRegistry
@@ -890,7 +896,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
 
         /// <summary>
         /// RemoveAll strips the first match's children and attributes but leaves the element itself
-        /// in place. The document is saved even when nothing matched.
+        /// in place.
         /// </summary>
         public void RemoveElement(string path, string elementName)
         {
@@ -900,12 +906,13 @@ namespace Rensato.Jaltetia.Common.Util.Data
 
             XmlNodeList nodeList = doc.GetElementsByTagName(elementName);
 
+            // Saved only when the element was found, so an unreadable stored document is not
+            // overwritten with an empty one
             if (nodeList.Count > 0)
             {
                 nodeList[0].RemoveAll();
+                SetXmlFileToRegistry(path, doc);
             }
-
-            SetXmlFileToRegistry(path, doc);
         }
 
 
@@ -949,7 +956,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
         }
 
         /// <summary>
-        /// Same clearing as RemoveElement, which also drops the attributes, but it saves only when
+        /// Same clearing as RemoveElement, which also drops the attributes; it too saves only when
         /// the element was found.
         /// </summary>
         public void ClearChildElement(string path, string parentElementName)

@@ -631,10 +631,10 @@ namespace Rensato.Jaltetia.Common.Util.Functions
         }
 
         /// <summary>
-        /// Shared static flag that DomainMapper sets during one IsValidEmail call. Concurrent calls
-        /// can see each other's result.
+        /// Flag that DomainMapper sets during one IsValidEmail call; each thread has its own.
         /// </summary>
-        private static bool invalid = false;
+        [ThreadStatic]
+        private static bool invalid;
 
         /// <summary>
         /// Email 형식에 맞는지 체크 
@@ -1261,39 +1261,44 @@ namespace Rensato.Jaltetia.Common.Util.Functions
 
             sr.BaseStream.Seek(0, SeekOrigin.Begin);
 
-            while (sr.Peek() > -1)
+            try
             {
-                strLine = sr.ReadLine();
-                // Header matching is by substring, so "[Group]" also matches "[MyGroup]". Any
-                // other line containing "[" ends the group, even a value containing a bracket.
-                if (strLine.IndexOf(strBuff) != -1)
+                while (sr.Peek() > -1)
                 {
-                    bChk = true;
-                }
-                else if (strLine.IndexOf(strBuff2) != -1)
-                {
-                    bChk = false;
-                }
-                else if (bChk)
-                {
-                    iIndex = strLine.IndexOf("=");
-
-                    if (iIndex != -1)
+                    strLine = sr.ReadLine();
+                    // Header matching is by substring, so "[Group]" also matches "[MyGroup]". Any
+                    // other line containing "[" ends the group, even a value containing a bracket.
+                    if (strLine.IndexOf(strBuff) != -1)
                     {
-                        strKey = strLine.Substring(0, iIndex).Trim();
-                        strVal = strLine.Substring(iIndex + 1).Trim();
+                        bChk = true;
+                    }
+                    else if (strLine.IndexOf(strBuff2) != -1)
+                    {
+                        bChk = false;
+                    }
+                    else if (bChk)
+                    {
+                        iIndex = strLine.IndexOf("=");
 
-                        if (strKey != "")
+                        if (iIndex != -1)
                         {
-                            // Hashtable.Add throws on a key that repeats within the group. The
-                            // reader is then left open, because Close is never reached.
-                            htbRslt.Add(strKey, strVal);
+                            strKey = strLine.Substring(0, iIndex).Trim();
+                            strVal = strLine.Substring(iIndex + 1).Trim();
+
+                            if (strKey != "")
+                            {
+                                // Hashtable.Add throws on a key that repeats within the group; the
+                                // reader is closed all the same.
+                                htbRslt.Add(strKey, strVal);
+                            }
                         }
                     }
                 }
             }
-
-            sr.Close();
+            finally
+            {
+                sr.Close();
+            }
 
             return htbRslt;
         }

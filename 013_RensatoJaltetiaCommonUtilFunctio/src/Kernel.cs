@@ -105,7 +105,7 @@ namespace Rensato.Jaltetia.Common.Util.Functions
         /// <returns></returns>
         public string Read(string section, string key)
         {
-            StringBuilder sb = new StringBuilder();
+            StringBuilder sb = new StringBuilder(256);
             try
             {
                 if (section == null) throw new ArgumentException();

@@ -39,8 +39,9 @@ namespace Rensato.Jaltetia.Common.Util.Localization
 		public bool RemoveMessagePiece(string key)
 		{
 			bool rst = true;
-			// If the key is not marked, rst stays true and only the piece itself is removed.
-			if (_needLocalizePieces.Contains(key)) rst = _needLocalizePieces.Remove(key);
+			// If the key is not marked, rst stays true and only the piece itself is removed. Every
+			// mark of the key goes, however often it was added.
+			if (_needLocalizePieces.Contains(key)) rst = _needLocalizePieces.RemoveAll(piece => piece == key) > 0;
 			if (rst) rst = _messagePieces.Remove(key);
 			return rst;
 		}

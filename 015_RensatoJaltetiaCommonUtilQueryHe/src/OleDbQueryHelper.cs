@@ -322,6 +322,8 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
             finally
             {
                 if (cmd != null) cmd.Dispose();
+                // Without a reader to close it, the connection is closed here
+                if (result == null) connection.Close();
             }
         }
 
@@ -360,7 +362,8 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
                     cmd.Dispose();
                     cmd = null;
                 }
-
+                // Without a reader to close it, the connection is closed here
+                if (result == null) connection.Close();
             }
         }
 
@@ -646,9 +649,9 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
             }
 
             OleDbCommand cmd = new OleDbCommand();
-            // Every command is prefixed so the server reads date literals as month/day/year,
-            // matching FormatDateTime. commandText is therefore never sent on its own.
-            cmd.CommandText = "SET DATEFORMAT MDY; " + commandText;
+            // Every text command is prefixed so the server reads date literals as month/day/year,
+            // matching FormatDateTime. A stored procedure is called by its name alone.
+            cmd.CommandText = commandType == CommandType.Text ? "SET DATEFORMAT MDY; " + commandText : commandText;
             cmd.CommandType = commandType;
             cmd.Connection = connection;
             cmd.Transaction = transaction;
@@ -688,7 +691,15 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
             // that is not yet registered makes EventLog try to register it, which needs
             // administrative rights.
             eventLog1.Source = "OleDbException / " + location;
-            eventLog1.WriteEntry(eventlogMsg, EventLogEntryType.Error);
+            try
+            {
+                eventLog1.WriteEntry(eventlogMsg, EventLogEntryType.Error);
+            }
+            catch (Exception)
+            {
+                // Without the rights to register the source nothing is logged; the text still
+                // goes to the error dialog, and the error being reported is not masked.
+            }
             return eventlogMsg;
         }
 
@@ -707,7 +718,14 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
 
             EventLog eventLog1 = new EventLog();
             eventLog1.Source = "Exception / " + location;
-            eventLog1.WriteEntry(eventlogMsg, EventLogEntryType.Error);
+            try
+            {
+                eventLog1.WriteEntry(eventlogMsg, EventLogEntryType.Error);
+            }
+            catch (Exception)
+            {
+                // As above: an unregistered source does not mask the error being reported.
+            }
             return eventlogMsg;
         }
         #endregion

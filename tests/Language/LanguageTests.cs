@@ -128,6 +128,11 @@ namespace Rensato.Tests.Language
                 var list = new OleDbParamList(new OleDbParameter("p_Text", OleDbType.VarWChar) { Value = "Cancel" });
                 DataTable table = helper.FillDataTable("SELECT [LANG_CODE] FROM [C_LANG_FORM] WHERE [ENG_LANG] = ?", list);
                 Assert.Equal("Cmn_Cancel", Assert.Single(table.Rows.Cast<DataRow>())[0]);
+
+                // A reader that fails leaves no connection open.
+                var connection = new OleDbConnection(ConnectionString);
+                Assert.Null(helper.ExecuteReader(connection, "SELEC broken FROM", null));
+                Assert.Equal(ConnectionState.Closed, connection.State);
             }
             finally
             {

@@ -119,6 +119,36 @@ namespace Rensato.Tests.Sdk
         }
 
         [Fact]
+        public void AQueueConnectionOpensAgainAndADeletedQueueIsDeclaredAnew()
+        {
+            var connection = Rensato.Jaltetia.Common.Rabbitry.ConnectionFactory.GetConnection(Host, 5671, "guest", "guest");
+            Assert.False(connection.IsOpen);
+            Assert.True(connection.Open());
+            connection.Close();
+            Assert.False(connection.IsOpen);
+            Assert.True(connection.Open());
+            try
+            {
+                var exchange = connection.ExchangeFactory.CreateExchange("test_queue_exchange", Rensato.Jaltetia.Common.Rabbitry.Topology.ExchangeType.Direct, false, false);
+                var keys = new List<string> { "test" };
+                var deleted = exchange.QueueFactory.CreateQueue("Test-Queue", false, false, true, keys);
+                exchange.QueueFactory.DeleteQueue("Test-Queue");
+                var queue = exchange.QueueFactory.CreateQueue("Test-Queue", false, false, true, keys);
+                Assert.NotSame(deleted, queue);
+
+                var arrived = new BlockingCollection<byte[]>();
+                queue.OnMessageReceived += (body, properties) => arrived.Add(body);
+                exchange.PublishMessage(new byte[] { 7 }, "test");
+                Assert.True(arrived.TryTake(out var message, Wait));
+                Assert.Equal(new byte[] { 7 }, message);
+            }
+            finally
+            {
+                connection.Close();
+            }
+        }
+
+        [Fact]
         public void StatusCommandLeadsToTheControllersStatus()
         {
             var statuses = new BlockingCollection<ControllerStatus>();

@@ -107,6 +107,7 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
                     _recoverableConnection.RecoverySucceeded -= _recoverableConnection_Recovery;
 
                 _recoverableConnection = null;
+                _isConnected = false;
 
             }
 
@@ -181,7 +182,7 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
 
         public bool IsOpen
         {
-            get { return _connection.IsOpen; }
+            get { return _connection != null && _connection.IsOpen; }
         }
         #endregion
 

@@ -18,7 +18,8 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
             Durable = durable;
             AutoDelete = autoDelete;
 
-            if (Exchange.Default != null)
+            // The default exchange (no name) is made once, with the first named exchange
+            if (Exchange.Default == null && name != string.Empty)
                 Default = new Exchange(channel);
         }
 

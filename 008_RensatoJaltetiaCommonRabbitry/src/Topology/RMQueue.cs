@@ -21,7 +21,7 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
 
                 T item = BinarySerializerUtility.Deserialize<T>(e.Body.ToArray());
 
-                OnMessageReceived(item, new MessageProperties { CorrelationId = e.BasicProperties.CorrelationId, ReplyToQueue = e.BasicProperties.ReplyTo});
+                OnMessageReceived(item, new MessageProperties { CorrelationId = e.BasicProperties.CorrelationId, ReplyToQueue = e.BasicProperties.ReplyTo, Expiration = e.BasicProperties.Expiration});
             }
         }
 
@@ -155,7 +155,11 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
                     }
 
                     if (_consumer != null)
+                    {
+                        // No message is raised on a disposed queue
+                        _consumer.Received -= consumer_Received;
                         _consumer = null;
+                    }
 
                 }
 

@@ -208,6 +208,7 @@ namespace Rensato.Jaltetia.Common.Util.Functions.Form.Data
                     textLen = width;
                 }
             }
+            g.Dispose();
         }
     }
 }
