@@ -185,12 +185,11 @@ namespace Rensato.Jaltetia
 					_branchSystemId = Convert.ToByte(attributes["system"]);
 
 					ApplicationStyleLibrary appStyleLib = new ApplicationStyleLibrary();
-					// A fresh style library only yields the base font when it already has style
-					// sets; otherwise Arial 9 is used instead.
+					// The style library is filled from the style manager first; it yields the base
+					// font when it then has style sets, otherwise Arial 9 is used instead.
+					appStyleLib.LoadFromStyleManager();
 					if (appStyleLib.StyleSets.Count > 0)
 					{
-						appStyleLib.LoadFromStyleManager();
-
 						if (appStyleLib.StyleSets[0].RoleStyles.Exists("Base") && appStyleLib.StyleSets[0].RoleStyles["Base"].States.Exists(RoleState.Normal))
 						{
 							_font = new Font(appStyleLib.StyleSets[0].RoleStyles["Base"].States[RoleState.Normal].Appearance.FontData.Name, 9);
@@ -362,8 +361,8 @@ namespace Rensato.Jaltetia
 				}
 				set
 				{
-					// Font가 다를때만 변경
-					if (value != null && _font.Name != value.Name)
+					// Font가 다를때만 변경 (or when none was loaded yet)
+					if (value != null && (_font == null || _font.Name != value.Name))
 					{
 						// Application 폰트 변경
 						_font = value;
@@ -413,8 +412,8 @@ namespace Rensato.Jaltetia
 				}
 				set
 				{
-					// Like Font, only a different name replaces the report font.
-					if (value != null && _reportFont.Name != value.Name)
+					// Like Font, only a different name replaces the report font, or a first one.
+					if (value != null && (_reportFont == null || _reportFont.Name != value.Name))
 					{
 						_reportFont = value;
 					}

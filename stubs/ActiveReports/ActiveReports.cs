@@ -33,7 +33,7 @@ namespace DataDynamics.ActiveReports
         }
     }
 
-    /// <summary>A control with text in a font; an assigned font is copied, so the caller may dispose it.</summary>
+    /// <summary>A control with text in a font; it keeps the font it is given and renders with it.</summary>
     public abstract class TextControl : ARControl, ISupportInitialize
     {
         private Font _font = new Font("Arial", 10f);
@@ -44,7 +44,7 @@ namespace DataDynamics.ActiveReports
         public Font Font
         {
             get => _font;
-            set => _font = (Font)value.Clone();
+            set => _font = value;
         }
 
         public void BeginInit() { }

@@ -152,6 +152,24 @@ namespace Rensato.Tests.Client
                 main.Show();
                 Application.DoEvents();
 
+                // A close that a handler cancels leaves the window working: its toolbar (the picks
+                // below) and the application font it follows.
+                System.ComponentModel.CancelEventHandler keepOpen = (sender, e) => e.Cancel = true;
+                main.Closing += keepOpen;
+                main.Close();
+                main.Closing -= keepOpen;
+                string baseFont = SysEnv.Application.Font.Name;
+                SysEnv.Application.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSerif, 9);
+                Assert.Equal(SysEnv.Application.Font.Name, main.Font.Name);
+
+                // The start takes the base font of the application styles.
+                var styles = new Infragistics.Win.AppStyling.ApplicationStyleLibrary();
+                styles.LoadFromStyleManager();
+                styles.StyleSets[0].RoleStyles["Base"].States[Infragistics.Win.AppStyling.RoleState.Normal].Appearance.FontData.Name = baseFont;
+                styles.UpdateStyleManager();
+                SysEnv.Application.LoadApplicationFromConfig();
+                Assert.Equal(baseFont, SysEnv.Application.Font.Name);
+
                 Assert.Equal(new[] { "Front door" }, Pick<DoorTree>(main, "Cmn_DoorSearch", (d, tree) => Check(tree, "D1")));
                 Assert.Equal(new[] { "Mina  Kim" }, Pick<EmployeeTree>(main, "Cmn_EmployeeSearch", (d, tree) => Check(tree, "E1")));
                 Assert.Equal(new[] { "GrantAccessNormal" }, Pick<EventTree>(main, "Cmn_EventSearch", (d, tree) => Check(tree, ((int)Rensato.Jaltetia.Api.Model.Events.JaltetiaEventCode.GrantAccessNormal).ToString())));

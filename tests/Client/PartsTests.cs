@@ -118,6 +118,11 @@ namespace Rensato.Tests.Client
             Assert.Equal("yyyy-MM-dd HH:mm:ss", ((TextBox)header.Controls[2]).OutputFormat);
             Assert.Equal("{PageNumber} / {PageCount}", ((ReportInfo)report.Sections[3].Controls[0]).FormatString);
 
+            // The fonts given at report start stay usable for rendering.
+            report.SetFont();
+            Assert.True(((Label)header.Controls[0]).Font.GetHeight() > 0);
+            Assert.True(report.LabelCollection[0].Font.GetHeight() > 0);
+
             var withoutData = new DoorReport(null, withPictures: true);
             Assert.Null(withoutData.Pictures[0].DataField);
         }

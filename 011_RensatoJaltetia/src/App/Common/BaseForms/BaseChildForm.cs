@@ -62,9 +62,11 @@ namespace Rensato.Jaltetia.App.Common.BaseForms
 
         protected override void OnClosing(CancelEventArgs e)
         {
+            base.OnClosing(e);
+            // A cancelled close leaves the form working.
+            if (e.Cancel) return;
             // Detaching here stops tool clicks from reaching this form while it closes.
             this.toolBarManager.ToolClick -= new ToolClickEventHandler(MainTool_Click);
-            base.OnClosing(e);
         }
 
         private void BaseChildForm_Load(object sender, EventArgs e)

@@ -36,18 +36,19 @@ namespace Rensato.Jaltetia.App.Common.BaseForms
 
         /// <summary>
         /// Unhooks from the application-wide events so that the closed form is no longer updated
-        /// when the language, font or tooltip delay changes.
+        /// when the language, font or tooltip delay changes. A cancelled close keeps them.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
+            base.OnClosing(e);
+            if (e.Cancel) return;
+
             this.Load -= new System.EventHandler(this.BaseForm_Load);
             SysVariable.Localizer.LanguageChanged -= new LocalizeEventHandler(Localizer_LanguageChanged);
             SysEnv.Application.FontChanged -= new EventHandler(Application_FontChanged);
             SysEnv.Application.ToolTipDelayTimeChanged -= new EventHandler(Application_ToolTipDelayTimeChanged);
 
             if (toolTipManager != null) { toolTipManager.Dispose(); }
-
-            base.OnClosing(e);
         }
 
         protected override void OnLoad(EventArgs e)

@@ -41,13 +41,13 @@ namespace Rensato.Jaltetia.App.Common.Data
             set { password = value; }
         }
         /// <summary>
-        /// True only when host, database and id are all non-empty. Password is never checked. A
-        /// null field does not equal string.Empty, so it passes.
+        /// True only when host, database and id are all non-empty; a null field fails too.
+        /// Password is never checked.
         /// </summary>
         public Boolean Validation()
         {
             bool ret = false;
-            if (host == string.Empty || database == string.Empty  || id  == string.Empty)
+            if (string.IsNullOrEmpty(host) || string.IsNullOrEmpty(database) || string.IsNullOrEmpty(id))
             {
                 ret = false;
             }		

@@ -326,45 +326,31 @@ namespace Rensato.Jaltetia.App.Common.Report
 
         public void SetFont()
         {
-            // Only the font family is replaced; each control keeps its designed size and style.
-            using (var fnt = new Font(SysEnv.Application.ReportFont.Name, lblTitle.Font.Size, lblTitle.Font.Style))
-            {
-                lblTitle.Font = fnt;
-            }
-            using (var fnt = new Font(SysEnv.Application.ReportFont.Name, tbxDate.Font.Size, tbxDate.Font.Style))
-            {
-                tbxDate.Font = fnt;
-            }
-            using (var fnt = new Font(SysEnv.Application.ReportFont.Name, lblDate.Font.Size, lblDate.Font.Style))
-            {
-                lblDate.Font = fnt;
-            }
+            // Only the font family is replaced; each control keeps its designed size and style, and
+            // the font it is given, which it still uses to render.
+            lblTitle.Font = new Font(SysEnv.Application.ReportFont.Name, lblTitle.Font.Size, lblTitle.Font.Style);
+            tbxDate.Font = new Font(SysEnv.Application.ReportFont.Name, tbxDate.Font.Size, tbxDate.Font.Style);
+            lblDate.Font = new Font(SysEnv.Application.ReportFont.Name, lblDate.Font.Size, lblDate.Font.Style);
             // These collections are only set by derived reports, so each may still be null here.
             if (_lblCollection != null)
             {
                 foreach (Label t in _lblCollection)
                 {
-                    var fnt = new Font(SysEnv.Application.ReportFont.Name, t.Font.Size, t.Font.Style);
-                    t.Font = fnt;
-                    fnt.Dispose();
+                    t.Font = new Font(SysEnv.Application.ReportFont.Name, t.Font.Size, t.Font.Style);
                 }
             }
             if (_tbxCollection != null)
             {
                 foreach (TextBox t in _tbxCollection)
                 {
-                    var fnt = new Font(SysEnv.Application.ReportFont.Name, t.Font.Size, t.Font.Style);
-                    t.Font = fnt;
-                    fnt.Dispose();
+                    t.Font = new Font(SysEnv.Application.ReportFont.Name, t.Font.Size, t.Font.Style);
                 }
             }
             if (_tbxHeaderCollection != null)
             {
                 foreach (TextBox t in _tbxHeaderCollection)
                 {
-                    var fnt = new Font(SysEnv.Application.ReportFont.Name, t.Font.Size, t.Font.Style);
-                    t.Font = fnt;
-                    fnt.Dispose();
+                    t.Font = new Font(SysEnv.Application.ReportFont.Name, t.Font.Size, t.Font.Style);
                 }
             }
 

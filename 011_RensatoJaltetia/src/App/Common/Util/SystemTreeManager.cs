@@ -66,8 +66,8 @@ namespace Rensato.Jaltetia.App.Common.Util
             {"5A", Api.Model.V100IOBits.INPUT5_A_ON},
             {"6", Api.Model.V100IOBits.INPUT6_ON},
             {"6A", Api.Model.V100IOBits.INPUT6_A_ON},
-            {"7", Api.Model.V100IOBits.INPUT5_ON},
-            {"7A", Api.Model.V100IOBits.INPUT5_A_ON}
+            {"7", Api.Model.V100IOBits.INPUT7_ON},
+            {"7A", Api.Model.V100IOBits.INPUT7_A_ON}
         };
 
         private Dictionary<string, Api.Model.V1000IOBits> v1000InputBitsDic = new Dictionary<string, Api.Model.V1000IOBits>
@@ -598,7 +598,7 @@ namespace Rensato.Jaltetia.App.Common.Util
 
         private System.Drawing.Image GetNodeImage(Api.Model.Output obj)
         {
-            return GetNodeImage(NodeType.Input, false, obj.Status == Api.Model.OutputStatus.OUTPUT_ON);
+            return GetNodeImage(NodeType.Output, false, obj.Status == Api.Model.OutputStatus.OUTPUT_ON);
         }
 
         private UltraTreeNode MakeBuildingNode(Api.Model.Building obj)
@@ -1352,12 +1352,14 @@ namespace Rensato.Jaltetia.App.Common.Util
 
         /// <summary>
         /// -= with a new delegate still removes the handler, because delegates compare by target
-        /// and method. The status handler added in WireEvents is not removed here.
+        /// and method. The status handler added in WireEvents is removed too.
         /// </summary>
         public void Dispose()
         {
             _tree.AfterActivate -= new AfterNodeChangedEventHandler(TreeAfterActivate);
             _tree.MouseUp -= new MouseEventHandler(TreeMouseUp);
+            if (_statusManager != null)
+                _statusManager.ControllerStatusReceived -= new Rensato.Jaltetia.Api.ControllerStatusHandler(_statusManager_ControllerStatusReceived);
 
             deviceContextMenu.Dispose();
             refreshContextMenu.Dispose();
@@ -2831,10 +2833,10 @@ namespace Rensato.Jaltetia.App.Common.Util
             {
                 int readerNumber = 0;
 
-                // Only ENTER doors take the reader number here, while UpdateDoorStatus also
-                // accepts ENTER_EXIT. The key built below must match the one MakeDoorNode
-                // produced, or the node is not found and nothing is redrawn.
-                if (door.Type == Api.Model.DoorType.ENTER)
+                // As in UpdateDoorStatus, ENTER and ENTER_EXIT doors take the reader number here.
+                // The key built below must match the one MakeDoorNode produced, or the node is not
+                // found and nothing is redrawn.
+                if (door.Type == Api.Model.DoorType.ENTER || door.Type == Api.Model.DoorType.ENTER_EXIT)
                 {
                     if (door.readerIn != null)
                     {

@@ -121,8 +121,8 @@ namespace Rensato.Jaltetia.App.Common.Common.Tray
 
         private void PreparePopup()
         {
-            // Each call builds a fresh popup and drops the previous reference without hiding or
-            // disposing it, so Hide only reaches the most recent one.
+            // Each call builds a fresh popup; the previous one is hidden and disposed first.
+            Hide();
             popup = new PopupNotifier();
             popup.Click += popup_Click;
             popup.Close += popup_Close;

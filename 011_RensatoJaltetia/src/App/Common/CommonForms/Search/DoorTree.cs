@@ -176,6 +176,8 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                             floorNode.LeftImages.Add(SysResource.GetBitmapByName("loc_building.png"));
 
                             UltraTreeNode buildingNode = this._tree.GetNodeByKey("B" + blf.bldId.ToString());
+                            // A floor of a building that is not listed gets no node, nor do its doors.
+                            if (buildingNode == null) continue;
 
                             buildingNode.Nodes.Add(floorNode);
 

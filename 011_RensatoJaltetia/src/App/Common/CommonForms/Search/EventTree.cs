@@ -331,6 +331,8 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             // This must be cleared before collecting, because Dictionary.Add throws on a key that
             // is already present if OK is pressed twice.
             _eventData.Clear();
+            // The search key is collected anew as well, so it holds each key once.
+            _treeKey = null;
             function(_tree.Nodes);
             // Setting DialogResult closes a modal dialog, after _eventData and _treeKey have been
             // filled.

@@ -148,11 +148,14 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             {
                 System.Windows.Forms.MessageBox.Show(ex.ToString());
             }
-
-            _tree.EndUpdate();
-            _tree.ExpandAll();
-            // Selecting the root sets SelectedVisitor to null until a card node is picked.
-            _tree.Nodes[0].Selected = true;
+            finally
+            {
+                // Also after the early return above.
+                _tree.EndUpdate();
+                _tree.ExpandAll();
+                // Selecting the root sets SelectedVisitor to null until a card node is picked.
+                _tree.Nodes[0].Selected = true;
+            }
         }
 
         private void SearchVisitor()
@@ -191,8 +194,8 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
             // the empty string.
             if (node != null && !string.IsNullOrWhiteSpace(searchKey))
             {
-                /// Node 가 찾으려는 대상명을 Include하는 경우, 선택
-                if (node.Text.IndexOf(searchKey, StringComparison.OrdinalIgnoreCase) != -1)
+                /// Node 가 찾으려는 대상명을 Include하는 경우, 선택 (the tree selects one node, the first match)
+                if (_tree.SelectedNodes.Count == 0 && node.Text.IndexOf(searchKey, StringComparison.OrdinalIgnoreCase) != -1)
                 {
                     node.Selected = true;
                 }

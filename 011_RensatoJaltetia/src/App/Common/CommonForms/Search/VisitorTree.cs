@@ -271,7 +271,8 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
         /// <param name="e">e</param>
         void tbxVisitorName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)Keys.Return) SearchVisitor();
+            // Enter searches as the search button does, with its check of the search word.
+            if (e.KeyChar == (char)Keys.Return) btnSearch_Click(sender, e);
         }
 
         #endregion
