@@ -134,13 +134,13 @@ namespace Rensato.Tests.Service
             }
         }
 
-        private static HttpStatusCode Trigger(string user, string password, string param)
+        private static HttpStatusCode Trigger(string user, string password, string param, string authorization = null)
         {
             var request = (HttpWebRequest)WebRequest.Create($"https://localhost:{ServiceFixture.ListenerPort}/?param={param}");
             request.Method = "POST";
             request.ContentLength = 0;
             request.Timeout = 10000;
-            request.Headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
+            request.Headers["Authorization"] = authorization ?? "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
             using (var response = (HttpWebResponse)request.GetResponse())
             {
                 return response.StatusCode;
@@ -158,6 +158,9 @@ namespace Rensato.Tests.Service
 
             Assert.Equal(HttpStatusCode.OK, Trigger("wave", "wrong", "frontdoor"));
             Assert.False(doorEvents.TryTake(out _, TimeSpan.FromSeconds(2)));
+            // Requests of another scheme are answered and leave every processor running.
+            for (int i = 0; i < Environment.ProcessorCount; i++)
+                Assert.Equal(HttpStatusCode.OK, Trigger(null, null, "frontdoor", "Bearer token"));
 
             Assert.Equal(HttpStatusCode.OK, Trigger("wave", "trigger1234", "frontdoor"));
             Assert.True(doorEvents.TryTake(out var opened, TimeSpan.FromSeconds(15)));
