@@ -19,7 +19,7 @@ namespace Rensato.Wave.Api
         private readonly string _username;
         private readonly string _password;
         private readonly string _baseUrl;
-        private readonly string _dateFromat;
+        private readonly string _dateFormat;
 
         private readonly RestClient _client;
         private readonly ILogger _logger;
@@ -35,7 +35,7 @@ namespace Rensato.Wave.Api
             _password = password;
 
             _baseUrl = string.Format("https://{0}:{1}", hostAddress, port);
-            _dateFromat = "yyyy-MM-dd HH:mm:ss.S";
+            _dateFormat = "yyyy-MM-dd HH:mm:ss.S";
             _client = new RestClient
             {
                 BaseUrl = new Uri(_baseUrl),
