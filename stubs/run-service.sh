@@ -28,4 +28,4 @@ XML
 mono "$STUBS/AccessServer/bin/AccessServer.exe" cookie "$STUBS/AccessServer/data.json" "$RUN/jaltetia.cookie"
 
 cd "$RUN"
-mono "$ROOT/010_RensatoWaveTransactionServer/bin/Debug/net48/Rensato.Wave.TransactionServer.exe"
+mono "$ROOT/Rensato.Wave.TransactionServer/bin/Debug/net48/Rensato.Wave.TransactionServer.exe"

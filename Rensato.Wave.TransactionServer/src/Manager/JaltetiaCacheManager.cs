@@ -223,10 +223,10 @@ namespace Rensato.Wave.TransactionServer.Manager
             return cardHolder;
         }
 
-        public Input GetInput(int boardId, int harwareIndex)
+        public Input GetInput(int boardId, int hardwareIndex)
         {
             Input input = null;
-            _inputMap.TryGetValue(Tuple.Create(boardId, harwareIndex), out input);
+            _inputMap.TryGetValue(Tuple.Create(boardId, hardwareIndex), out input);
             return input;
         }
 
@@ -246,7 +246,7 @@ namespace Rensato.Wave.TransactionServer.Manager
             return floor;
         }
 
-        public string GetBuildindName(int bldId)
+        public string GetBuildingName(int bldId)
         {
             string building = string.Empty;
             _buildingMap.TryGetValue(bldId, out building);

@@ -17,10 +17,10 @@ namespace Rensato.Wave.TransactionServer.Util
         CardHolderCard GetCardHolderCard(string cardNumber);
 
         CardHolder GetCardHolder(int psnId);
-        Input GetInput(int boardId, int harwareIndex);
+        Input GetInput(int boardId, int hardwareIndex);
         string GetCompanyName(int companyId);
         string GetLocationName(int blfId);
-        string GetBuildindName(int bldId);
+        string GetBuildingName(int bldId);
         string GetEventName(JaltetiaEventCode jaltetiaEventCode);
         Lift GetElevator(int controllerIdx, int boardNumber, int readerIndex);
         void ResetCache();

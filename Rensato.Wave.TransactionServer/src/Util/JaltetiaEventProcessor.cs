@@ -110,19 +110,19 @@ namespace Rensato.Wave.TransactionServer.Util
             return CardEventTask(pacsCardEvent);
         }
 
-        private GenericEventData ProcessPacsDeviceEvent(JaltetiaEvent JaltetiaEvent)
+        private GenericEventData ProcessPacsDeviceEvent(JaltetiaEvent jaltetiaEvent)
         {
-            return DeviceEventTask(JaltetiaEvent);
+            return DeviceEventTask(jaltetiaEvent);
         }
 
-        private GenericEventData ProcessPacsIOEvent(JaltetiaEvent JaltetiaEvent)
+        private GenericEventData ProcessPacsIOEvent(JaltetiaEvent jaltetiaEvent)
         {
-            return IOEventTask(JaltetiaEvent);
+            return IOEventTask(jaltetiaEvent);
         }
 
-        private GenericEventData ProcessPacsDoorEvent(JaltetiaEvent JaltetiaEvent)
+        private GenericEventData ProcessPacsDoorEvent(JaltetiaEvent jaltetiaEvent)
         {
-            return DoorEventTask(JaltetiaEvent);
+            return DoorEventTask(jaltetiaEvent);
         }
 
         private GenericEventData CardEventTask(JaltetiaEvent jaltetiaEvent)
@@ -287,7 +287,7 @@ namespace Rensato.Wave.TransactionServer.Util
                     _logger.Debug(source);
                 }
 
-                string location = _jaltetiaClient.GetBuildindName(lift.bldId);
+                string location = _jaltetiaClient.GetBuildingName(lift.bldId);
 
                 var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 string readerCardNumber = jaltetiaEvent.cardNumber;
