@@ -5,7 +5,7 @@
 # certificate's name. Log in as admin / admin1234.
 set -e
 STUBS=$(cd "$(dirname "$0")" && pwd)
-BIN=$(dirname "$STUBS")/011_RensatoJaltetia/bin/Debug/net48
+BIN=$(dirname "$STUBS")/Rensato.Jaltetia/bin/Debug/net48
 export MONO_IOMAP=all
 
 "$STUBS/setup.sh"

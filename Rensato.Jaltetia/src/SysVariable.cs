@@ -141,16 +141,16 @@ namespace Rensato.Jaltetia
             }
         }
 
-        private static bool  isChangeSystemEeventDisplay = false;
+        private static bool  isChangeSystemEventDisplay = false;
         public  static bool  IsChangeSystemEventDisplay
         {
             get
             {
-                return isChangeSystemEeventDisplay;
+                return isChangeSystemEventDisplay;
             }
             set
             {
-                isChangeSystemEeventDisplay = value;
+                isChangeSystemEventDisplay = value;
                 // Listeners are notified on every assignment, even when the value is unchanged,
                 // and receive null for both sender and event arguments, so handlers must not read
                 // either.

@@ -46,7 +46,7 @@ namespace Rensato.Jaltetia.App.Common.Report
         }
         #endregion
 
-        #region * PrintNewWdith
+        #region * PrintNewWidth
 
         /// <summary>
         /// PrintNewWidth

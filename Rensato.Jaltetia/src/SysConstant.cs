@@ -19,18 +19,18 @@ namespace Rensato.Jaltetia
 			/// the executable moves every path built here except the sound folder.
 			/// </summary>
 			public static readonly string StartupFolder = System.Windows.Forms.Application.StartupPath;
-			public static readonly string ConfigFile = $"{System.Windows.Forms.Application.StartupPath}\\{"config.xml"}";
-			public static readonly string ClientFile = $"{System.Windows.Forms.Application.StartupPath}\\{"client.xml"}";
-			public static readonly string ImageFolder = $"{System.Windows.Forms.Application.StartupPath}\\{"Image"}\\";
-			public static readonly string IconFolder = $"{System.Windows.Forms.Application.StartupPath}\\{"Icon"}\\";
+			public static readonly string ConfigFile = $"{System.Windows.Forms.Application.StartupPath}\\config.xml";
+			public static readonly string ClientFile = $"{System.Windows.Forms.Application.StartupPath}\\client.xml";
+			public static readonly string ImageFolder = $"{System.Windows.Forms.Application.StartupPath}\\Image\\";
+			public static readonly string IconFolder = $"{System.Windows.Forms.Application.StartupPath}\\Icon\\";
 			/// <summary>
 			/// Only this folder lives under the roaming application data folder rather than beside
 			/// the executable, so it survives reinstalls and differs per Windows user.
 			/// </summary>
-			public static readonly string SoundFolder = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)}\\{"Elmebex Velnelor"}\\{"Wisenet Access"}\\{"Sound"}\\";
-			public static readonly string ThemeFile = $"{System.Windows.Forms.Application.StartupPath}\\{"theme.dat"}";
-			public static readonly string UpgradeFolder = $"{System.Windows.Forms.Application.StartupPath}\\{"Upgrade"}\\";
-			public static readonly string LogImportFile = $"{System.Windows.Forms.Application.StartupPath}\\{"Log"}\\{"LogImport.txt"}";
+			public static readonly string SoundFolder = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)}\\Elmebex Velnelor\\Wisenet Access\\Sound\\";
+			public static readonly string ThemeFile = $"{System.Windows.Forms.Application.StartupPath}\\theme.dat";
+			public static readonly string UpgradeFolder = $"{System.Windows.Forms.Application.StartupPath}\\Upgrade\\";
+			public static readonly string LogImportFile = $"{System.Windows.Forms.Application.StartupPath}\\Log\\LogImport.txt";
 		}
 
 		/// <summary>
@@ -400,7 +400,7 @@ namespace Rensato.Jaltetia
 		public const string TPS_POCODE_FINGER_DATA4 = "FINGERDATA4";
 		public const string TPS_POCODE_FINGER_DATA5 = "FINGERDATA5";
 		public readonly static string[] TPS_POCODE_FINGER_DATA_ARR = new string[] { "FINGERDATA1", "FINGERDATA2", "FINGERDATA3", "FINGERDATA4", "FINGERDATA5" };
-		public readonly static string PATH_HAMSTER_FINGER = $"{System.Windows.Forms.Application.StartupPath}\\{"Hamster\\"}";
+		public readonly static string PATH_HAMSTER_FINGER = $"{System.Windows.Forms.Application.StartupPath}\\Hamster\\";
 
 		public const string TPS_CODE_FINGERDATA = "G";
 
@@ -449,7 +449,7 @@ namespace Rensato.Jaltetia
 			FGR006SR,
 		};
 
-		public readonly static string PATH_FDBFID_FILE = $"{System.Windows.Forms.Application.StartupPath}\\{"FDBFID\\"}";
+		public readonly static string PATH_FDBFID_FILE = $"{System.Windows.Forms.Application.StartupPath}\\FDBFID\\";
 
 		#region Job 키 값
 		public const string TPS_JOBNAME_CLOSING = "STARWATCH_ENTERPRISE_CLOSING";

@@ -24,7 +24,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
     /// </summary>
     public class DoorTree : BaseForm
     {
-        #region private vairable
+        #region private variable
         private UltraTree _tree;
 
         private UltraLabel lblEmployName;
