@@ -43,7 +43,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
         /// Seeded into the Client key when that key does not yet exist. The empty containers are
         /// the parents that the SetElement overloads add to.
         /// </summary>
-        private static readonly string _cleintDefaultXml = @"<?xml version=""1.0"" encoding=""UTF-16""?>
+        private static readonly string _clientDefaultXml = @"<?xml version=""1.0"" encoding=""UTF-16""?>
                 <client>
                     <events>
                     </events>
@@ -289,7 +289,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
             Microsoft.Win32.RegistryKey regKey = CreateClientRegistryKey();
 
             if (regKey != null)
-                regKey.SetValue(CALDEMEX_FILE_KEY, _cleintDefaultXml);
+                regKey.SetValue(CALDEMEX_FILE_KEY, _clientDefaultXml);
 
             return regKey;
         }
@@ -1222,7 +1222,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
         /// element, or the update throws partway through without saving.
         /// </summary>
         public void SetAttributes(string path, string elementName,
-                                string searchAttributeName, string searchAttrivuteValue, StarXmlAttributeList attributeList)
+                                string searchAttributeName, string searchAttributeValue, StarXmlAttributeList attributeList)
         {
             XmlDocument doc = new XmlDocument();
 
@@ -1235,7 +1235,7 @@ namespace Rensato.Jaltetia.Common.Util.Data
 
                 foreach (XmlNode element in nodeList)
                 {
-                    if (element.Attributes[searchAttributeName].Value.Equals(searchAttrivuteValue))
+                    if (element.Attributes[searchAttributeName].Value.Equals(searchAttributeValue))
                     {
                         searchElement = element;
                         break;
