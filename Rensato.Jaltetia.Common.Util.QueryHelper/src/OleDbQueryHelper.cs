@@ -601,7 +601,7 @@ namespace Rensato.Jaltetia.Common.Util.QueryHelper
 
         #endregion
 
-        #region - Date Formater -
+        #region - Date Formatter -
         /// <summary>
         /// 주어진 "System.DateTime" 클래스 인스턴스를 Access에서 인식가능한
         /// 규격의 문자를 반환한다.
