@@ -324,7 +324,7 @@ namespace Rensato.Jaltetia.Api
                     var errString = resp.RawBytes.AsString();
                     var newResponse = string.Format(exString, errString);
                     resp.Content = null;
-                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse.ToString());
+                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse);
                 }
             };
             var serverResponse = _client.Execute<T>(request);
@@ -360,7 +360,7 @@ namespace Rensato.Jaltetia.Api
                     var errString = resp.RawBytes.AsString();
                     var newResponse = string.Format(exString, errString);
                     resp.Content = null;
-                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse.ToString());
+                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse);
                 }
             };
             request.DateFormat = DateFormat;
@@ -384,7 +384,7 @@ namespace Rensato.Jaltetia.Api
                     var errString = resp.RawBytes.AsString();
                     var newResponse = string.Format(exString, errString);
                     resp.Content = null;
-                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse.ToString());
+                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse);
                 }
             };
             request.DateFormat = DateFormat;
@@ -402,7 +402,7 @@ namespace Rensato.Jaltetia.Api
                     var errString = resp.RawBytes.AsString();
                     var newResponse = string.Format(exString, errString);
                     resp.Content = null;
-                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse.ToString());
+                    resp.RawBytes = Encoding.UTF8.GetBytes(newResponse);
                 }
             };
             request.DateFormat = DateFormat;
@@ -1173,7 +1173,7 @@ namespace Rensato.Jaltetia.Api
                 var errString = resp.RawBytes.AsString();
                 var newResponse = string.Format(exString, errString);
                 resp.Content = null;
-                resp.RawBytes = Encoding.UTF8.GetBytes(newResponse.ToString());
+                resp.RawBytes = Encoding.UTF8.GetBytes(newResponse);
             }
         }
     }
