@@ -174,7 +174,7 @@ namespace Rensato.Wave.TransactionServer.Util
                     // the two doors of a board differ by one digit. Example: site 3, controller
                     // 12, board 40, ioIndex 5 gives "D_3_12_40_1". A turnstile sets ioIndex to 0
                     // above, so every event from it lands on the "_0" key.
-                    source = $"{'D'}_{controller.siteId}_{controller.id}_{board.id}_{ioIndex%2}";
+                    source = $"{DeviceTypeCodes.Door}_{controller.siteId}_{controller.id}_{board.id}_{ioIndex%2}";
                 }
 
                 string location = _jaltetiaClient.GetLocationName(door.bldflrId);
@@ -197,7 +197,7 @@ namespace Rensato.Wave.TransactionServer.Util
                         var visitor = _jaltetiaClient.GetVisitorByPsnId(cardHolder.id);
                         if (visitor != null)
                         {
-                            cardHolderName = $"[{"VISITOR"}] " + visitor.name;
+                            cardHolderName = "[VISITOR] " + visitor.name;
                             company = visitor.company;
                         }
                     }
@@ -283,7 +283,7 @@ namespace Rensato.Wave.TransactionServer.Util
                 // means no record is returned below.
                 if (controller != null && board != null)
                 {
-                    source = $"{'D'}_{controller.siteId}_{controller.id}_{board.id}_{ioIndex % 2}";
+                    source = $"{DeviceTypeCodes.Door}_{controller.siteId}_{controller.id}_{board.id}_{ioIndex % 2}";
                     _logger.Debug(source);
                 }
 
@@ -302,7 +302,7 @@ namespace Rensato.Wave.TransactionServer.Util
                         var visitor = _jaltetiaClient.GetVisitorByPsnId(cardHolder.id);
                         if (visitor != null)
                         {
-                            cardHolderName = $"[{"VISITOR"}] " + visitor.name;
+                            cardHolderName = "[VISITOR] " + visitor.name;
                             company = visitor.company;
                         }
                     }
@@ -407,7 +407,7 @@ namespace Rensato.Wave.TransactionServer.Util
                 // board events but stays the controller id for board online and offline events.
                 // Example: site 3, controller 12, board 40, ioIndex 2, device disconnected gives
                 // "I_3_12_12_2".
-                string source = $"{'I'}_{controller.siteId}_{controller.id}_{deviceId}_{ioIndex}";
+                string source = $"{DeviceTypeCodes.Input}_{controller.siteId}_{controller.id}_{deviceId}_{ioIndex}";
                 _logger.Debug(source);
 
                 return new GenericEventData
@@ -479,7 +479,7 @@ namespace Rensato.Wave.TransactionServer.Util
                     // IO keys use the input's hardwareId rather than the raw ioIndex. With no
                     // controller the key is empty, and the record's source becomes just
                     // "_{eventCode}".
-                    source = $"{'I'}_{controller.siteId}_{controller.id}_{board.id}_{input.hardwareId}";
+                    source = $"{DeviceTypeCodes.Input}_{controller.siteId}_{controller.id}_{board.id}_{input.hardwareId}";
                 }
 
                 return new GenericEventData
@@ -542,7 +542,7 @@ namespace Rensato.Wave.TransactionServer.Util
                 string source = string.Empty;
                 if (board != null)
                 {
-                    source = $"{'D'}_{controller.siteId}_{controller.id}_{board.id}_{ioIndex % 2}";
+                    source = $"{DeviceTypeCodes.Door}_{controller.siteId}_{controller.id}_{board.id}_{ioIndex % 2}";
                     _logger.Debug(source);
                 }
 
