@@ -89,7 +89,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                 {
                     for (int i = 0; i < key.Length - 1; i++)
                     {
-                        UltraTreeNode node = this._tree.GetNodeByKey(key[i].ToString());
+                        UltraTreeNode node = this._tree.GetNodeByKey(key[i]);
 
                         // Checking a restored node raises AfterCheck, which also updates its floor
                         // and building parents.

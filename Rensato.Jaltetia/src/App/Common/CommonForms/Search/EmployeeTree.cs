@@ -130,7 +130,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
 					for(int i = 0; i < arrkey.Length - 1; i++)
 					{
 						// A saved node that no longer exists is skipped.
-						UltraTreeNode restored = _tree.GetNodeByKey(arrkey[i].ToString());
+						UltraTreeNode restored = _tree.GetNodeByKey(arrkey[i]);
 						if (restored != null) restored.CheckedState = CheckState.Checked;
 					}
 				}

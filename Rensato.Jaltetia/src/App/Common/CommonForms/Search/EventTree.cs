@@ -126,7 +126,7 @@ namespace Rensato.Jaltetia.App.Common.CommonForms.Search
                         // Each key must equal a node key built in FillEventTree, which is the
                         // integer value of the event code. Checking a node runs the cascade, so
                         // the root ends up Checked once all listed children are.
-                        UltraTreeNode restored = _tree.GetNodeByKey(arrTmp[i].ToString());
+                        UltraTreeNode restored = _tree.GetNodeByKey(arrTmp[i]);
                         if (restored != null) restored.CheckedState = System.Windows.Forms.CheckState.Checked;
                     }
                 }
