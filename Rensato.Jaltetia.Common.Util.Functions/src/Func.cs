@@ -149,13 +149,12 @@ namespace Rensato.Jaltetia.Common.Util.Functions
         {
             try
             {
-                // The long literal 0L is converted to the float 0.
-                if (objData == null || objData == DBNull.Value) return 0L;
+                if (objData == null || objData == DBNull.Value) return 0f;
                 return Convert.ToSingle(objData);
             }
             catch
             {
-                return 0L;
+                return 0f;
             }
         }
 
@@ -435,13 +434,13 @@ namespace Rensato.Jaltetia.Common.Util.Functions
                 // reads "hhmm".
                 if (dispType == 3)
                 {
-                    strHour = (strTime).Substring(0, 3);
-                    strMinute = (strTime).Substring(3, 2);
+                    strHour = strTime.Substring(0, 3);
+                    strMinute = strTime.Substring(3, 2);
                 }
                 else
                 {
-                    strHour = (strTime).Substring(0, 2);
-                    strMinute = (strTime).Substring(2, 2);
+                    strHour = strTime.Substring(0, 2);
+                    strMinute = strTime.Substring(2, 2);
                 }
 
                 strBuff = strHour + ":" + strMinute;
@@ -484,7 +483,7 @@ namespace Rensato.Jaltetia.Common.Util.Functions
             }
             else
             {
-                returnValue = ((string)(strDate)).TrimEnd().Replace(":", "");
+                returnValue = strDate.TrimEnd().Replace(":", "");
             }
 
             return returnValue;
@@ -537,10 +536,10 @@ namespace Rensato.Jaltetia.Common.Util.Functions
                 switch (time.Length)
                 {
                     case 4:
-                        result = int.Parse(time.Substring(0, 2).ToString()) * 60 + int.Parse(time.Substring(2, 2).ToString());
+                        result = int.Parse(time.Substring(0, 2)) * 60 + int.Parse(time.Substring(2, 2));
                         break;
                     case 5:
-                        result = int.Parse(time.Substring(0, 3).ToString()) * 60 + int.Parse(time.Substring(3, 2).ToString());
+                        result = int.Parse(time.Substring(0, 3)) * 60 + int.Parse(time.Substring(3, 2));
                         break;
                 }
             }
@@ -558,11 +557,11 @@ namespace Rensato.Jaltetia.Common.Util.Functions
 
             // Runs of spaces and tabs produce empty pieces; the loop below drops them, so "a
             // b\tc" gives three items.
-            string[] strarry = (strData).Split(new char[2] { ' ', '\t' });
+            string[] strarry = strData.Split(new char[2] { ' ', '\t' });
 
             for (int i = 0; i < strarry.Length; i++)
             {
-                if (!(strarry[i]).Equals(string.Empty))
+                if (!strarry[i].Equals(string.Empty))
                 {
                     arrytmp.Add(strarry[i]);
                 }
@@ -586,7 +585,7 @@ namespace Rensato.Jaltetia.Common.Util.Functions
 
             // Unlike the overload above, empty pieces are kept, so "a,,b" gives three items, one
             // of them empty.
-            string[] strarry = (strData).Split(new char[1] { split });
+            string[] strarry = strData.Split(new char[1] { split });
 
 
             return strarry;
@@ -860,7 +859,7 @@ namespace Rensato.Jaltetia.Common.Util.Functions
         {
             if (strQry.Length > 0)
             {
-                if (strQry.IndexOf((char)'%') + strQry.IndexOf((char)'_') == -2)
+                if (strQry.IndexOf('%') + strQry.IndexOf('_') == -2)
                 {
 
                     return true;
@@ -1046,7 +1045,7 @@ namespace Rensato.Jaltetia.Common.Util.Functions
                         returnValue = false;
                     else
                     {
-                        char[] charChk = (strTmp).Replace(".", "").ToCharArray();
+                        char[] charChk = strTmp.Replace(".", "").ToCharArray();
 
                         if (charChk[0] == '-') i++;
 
