@@ -1,14 +1,3 @@
-using System.Windows;
-using System.Windows.Forms;
-
-using Rensato.Jaltetia.App.Common;
-using Rensato.Jaltetia.App.Common.Data;
-using Rensato.Jaltetia.App.Common.Action;
-using Rensato.Jaltetia.App.Common.BaseForms;
-
-using Rensato.Jaltetia.App.Common.AutoScan;
-
-
 namespace Rensato.Jaltetia
 {
     /// <summary>

@@ -9,40 +9,41 @@ namespace Rensato.Jaltetia
 	{
 		/// <summary>
 		/// Builds a new dictionary on every call, so callers may change their copy freely. Add
-		/// throws on a duplicate code, so each code may appear only once; values are 'R' or 'I'.
+		/// throws on a duplicate code, so each code may appear only once; each value is
+		/// DeviceTypeCodes.Reader or DeviceTypeCodes.Input.
 		/// </summary>
 		public static Dictionary<string, char> EventDictionary()
 		{
 			Dictionary<string, char> eventDictionary = new Dictionary<string, char>();
 
-			eventDictionary.Add("EAGR", 'R');
-			eventDictionary.Add("AAND", 'R');
-			eventDictionary.Add("AITS", 'R');
-			eventDictionary.Add("AAPI", 'R');
-			eventDictionary.Add("AAPO", 'R');
-			eventDictionary.Add("APER", 'R');
-			eventDictionary.Add("AADE", 'R');
-			eventDictionary.Add("ABER", 'R');
-			eventDictionary.Add("ADRS", 'R');
-			eventDictionary.Add("AARM", 'R');
-			eventDictionary.Add("ADAR", 'R');
-			eventDictionary.Add("AODO", 'I');
-			eventDictionary.Add("AODC", 'I');
-			eventDictionary.Add("AFDO", 'I');
-			eventDictionary.Add("AFDC", 'I');
-			eventDictionary.Add("AISO", 'I');
-			eventDictionary.Add("AISR", 'I');
-			eventDictionary.Add("ETMM", 'R');
-			eventDictionary.Add("ETMV", 'R');
-			eventDictionary.Add("ATMT", 'R');
-			eventDictionary.Add("EDUM", 'R');
-			eventDictionary.Add("ASSO", 'I');
-			eventDictionary.Add("ASSR", 'I');
-			eventDictionary.Add("ALOC", 'R');
-			eventDictionary.Add("AARD", 'R');
-			eventDictionary.Add("ASTM", 'R');
-			eventDictionary.Add("AIDC", 'I');
-			eventDictionary.Add("ASMO", 'I');
+			eventDictionary.Add("EAGR", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AAND", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AITS", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AAPI", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AAPO", DeviceTypeCodes.Reader);
+			eventDictionary.Add("APER", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AADE", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ABER", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ADRS", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AARM", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ADAR", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AODO", DeviceTypeCodes.Input);
+			eventDictionary.Add("AODC", DeviceTypeCodes.Input);
+			eventDictionary.Add("AFDO", DeviceTypeCodes.Input);
+			eventDictionary.Add("AFDC", DeviceTypeCodes.Input);
+			eventDictionary.Add("AISO", DeviceTypeCodes.Input);
+			eventDictionary.Add("AISR", DeviceTypeCodes.Input);
+			eventDictionary.Add("ETMM", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ETMV", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ATMT", DeviceTypeCodes.Reader);
+			eventDictionary.Add("EDUM", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ASSO", DeviceTypeCodes.Input);
+			eventDictionary.Add("ASSR", DeviceTypeCodes.Input);
+			eventDictionary.Add("ALOC", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AARD", DeviceTypeCodes.Reader);
+			eventDictionary.Add("ASTM", DeviceTypeCodes.Reader);
+			eventDictionary.Add("AIDC", DeviceTypeCodes.Input);
+			eventDictionary.Add("ASMO", DeviceTypeCodes.Input);
 
 			return eventDictionary;
 		}
