@@ -581,15 +581,9 @@ namespace Rensato.Jaltetia.Common.Util.Functions
 
         public static string[] IncodingStringToArray(string strData, char split)
         {
-            ArrayList arrytmp = new ArrayList();
-
             // Unlike the overload above, empty pieces are kept, so "a,,b" gives three items, one
             // of them empty.
-            string[] strarry = strData.Split(new char[1] { split });
-
-
-            return strarry;
-
+            return strData.Split(new char[1] { split });
         }
 
         public static string GetDayofWeek(DateTime sysDate, eDayofWeekType eType)
