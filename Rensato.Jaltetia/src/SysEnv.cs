@@ -24,16 +24,12 @@ namespace Rensato.Jaltetia
 		/// </summary>
 		private static bool GenerateConfigFile(string filePath)
 		{
-			bool flag = false;
-
-			return flag;
+			return false;
 		}
 
 		private static bool GenerateClientFile(string filePath)
 		{
-			bool flag = false;
-
-			return flag;
+			return false;
 		}
 
 		#region Database
@@ -50,8 +46,7 @@ namespace Rensato.Jaltetia
 			{
 				get
 				{
-					string str = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source= walang.mdb;Jet OLEDB:Database Password =;";
-					return str;
+					return "Provider=Microsoft.Jet.OLEDB.4.0; Data Source= walang.mdb;Jet OLEDB:Database Password =;";
 				}
 			}
 		}
