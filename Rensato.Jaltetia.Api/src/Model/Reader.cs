@@ -20,7 +20,7 @@ namespace Rensato.Jaltetia.Api.Model
         private readonly string RESOURCE_URI = "readers/";
         #endregion
 
-        #region Override Propoties
+        #region Override Properties
 
         /// <summary>
         /// URI를 리턴한다.
