@@ -186,7 +186,7 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
         }
         #endregion
 
-        #region Private memebers
+        #region Private members
 
         private RabbitMQ.Client.IConnection _connection;
         private string _hostName = String.Empty;

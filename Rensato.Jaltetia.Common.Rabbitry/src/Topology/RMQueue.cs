@@ -94,7 +94,7 @@ namespace Rensato.Jaltetia.Common.Rabbitry.Topology
         public bool Exclusive { get; private set; }
         #endregion
 
-        #region Public methds
+        #region Public methods
         public void AddBindingOrRoutingPattern(string bindingOrRoutingKey)
         {
             if (!_existingRoutingKeys.Contains(bindingOrRoutingKey))
