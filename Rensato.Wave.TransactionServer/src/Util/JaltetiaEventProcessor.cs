@@ -407,7 +407,7 @@ namespace Rensato.Wave.TransactionServer.Util
                 // board events but stays the controller id for board online and offline events.
                 // Example: site 3, controller 12, board 40, ioIndex 2, device disconnected gives
                 // "I_3_12_12_2".
-                string source = $"{DeviceTypeCodes.Input}_{controller.siteId}_{controller.id}_{deviceId}_{ioIndex}";
+                string source = $"I_{controller.siteId}_{controller.id}_{deviceId}_{ioIndex}";
                 _logger.Debug(source);
 
                 return new GenericEventData
@@ -470,8 +470,7 @@ namespace Rensato.Wave.TransactionServer.Util
                 }
 
                 var location = _jaltetiaClient.GetLocationName(input.blfId);
-                string controllerName = string.Empty;
-                controllerName = $"{input.name} ( {board.name} )";
+                string controllerName = $"{input.name} ( {board.name} )";
                 var eventType = jaltetiaEvent.eventCode.IsAlarm() == true ? EventType.Alarm : EventType.Normal;
                 string source = string.Empty;
                 if (controller != null)
