@@ -87,9 +87,7 @@ namespace Rensato.Wave.Api
                 }
 
                 var response = _client.Execute(request);
-                var content = response.Content.ToString();
-
-                return JsonConvert.DeserializeObject<T>(content);
+                return JsonConvert.DeserializeObject<T>(response.Content);
             }
             else
             {
@@ -103,7 +101,7 @@ namespace Rensato.Wave.Api
             _logger.Debug(string.Format("Trying to get wave session token {0}@{1}:{2}", _username,_address, _port));
             try
             {
-                var request = new RestRequest($"{WaveRestAPIConstant.Resource.TokenResource}", Method.POST)
+                var request = new RestRequest(WaveRestAPIConstant.Resource.TokenResource, Method.POST)
                 {
                     Timeout = 2000
                 };
@@ -114,7 +112,7 @@ namespace Rensato.Wave.Api
                 _logger.Debug(string.Format("Wave response code {0}", response.StatusCode));
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
-                    var token = JsonConvert.DeserializeObject<ResponseToken>(response.Content.ToString());
+                    var token = JsonConvert.DeserializeObject<ResponseToken>(response.Content);
                     _authToken = token.token;
                 }
             }
@@ -149,14 +147,14 @@ namespace Rensato.Wave.Api
                     var sessionResponse = _client.Execute(sessionRequest);
                     if (sessionResponse.StatusCode == HttpStatusCode.OK)
                     {
-                        var response = JsonConvert.DeserializeObject<ResponseToken>(sessionResponse.Content.ToString());
+                        var response = JsonConvert.DeserializeObject<ResponseToken>(sessionResponse.Content);
                         _logger.Debug(string.Format("Wave token expires in {0} seconds", response.expiresInS));
                         return response.expiresInS >= 60;
                     }
                 }
                 catch (Exception e)
                 {
-                    _logger.Error(("Error checking wave session"));
+                    _logger.Error("Error checking wave session");
                     _logger.Error(e.Message);
                 }
             }
