@@ -57,7 +57,7 @@ namespace Rensato.Wave.TransactionServer.Manager
                 // throws.
                 if (!_eventNameMap.ContainsKey(val) && val != JaltetiaEventCode.NONE)
                 {
-                    var descr = (val.ToString()).ToString();
+                    var descr = val.ToString();
                     // Inserts a space before each capital not preceded by an underscore, e.g.
                     // "DoorForcedOccured" becomes "Door Forced (Occurred)".
                     string result = Regex.Replace(descr, "(?<!_)([A-Z])", " $1").Trim()
@@ -70,7 +70,7 @@ namespace Rensato.Wave.TransactionServer.Manager
 
             // Load Routing Patterns for this server
             _routingPatterns.Clear();
-            var sourceTable = _waveEventProvider.Execute<WaveServer>("/rest/v2/servers/this", null, WaveRestAPIConstant.Method.GET);
+            var sourceTable = _waveEventProvider.Execute<WaveServer>(WaveRestAPIConstant.Resource.GetServers, null, WaveRestAPIConstant.Method.GET);
             // If the server lookup returns null, the id stays null and is still passed on to load
             // routing patterns.
             string id = sourceTable?.id;
@@ -222,7 +222,7 @@ namespace Rensato.Wave.TransactionServer.Manager
                 eventData.source = routingPattern.codeGUID;
                 _logger.Info($"Total Processed {_processedMessages}/ Received {_receivedMessages}");
                 _logger.Info($"{eventData.description}");
-                var response = _waveEventProvider.Execute<CreateEventResponse>("api/createEvent", eventData, WaveRestAPIConstant.Method.POST);
+                var response = _waveEventProvider.Execute<CreateEventResponse>(WaveRestAPIConstant.Resource.CreateEventResouce, eventData, WaveRestAPIConstant.Method.POST);
                 // No answer, or an answer with an error, means WAVE did not take the event
                 if (response == null || !string.IsNullOrEmpty(response.errorString))
                     _logger.Error($"WAVE did not take the event {eventData.description}: {response?.errorString}");
